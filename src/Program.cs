@@ -1,0 +1,90 @@
+using System;
+using System.Windows.Forms;
+using System.Diagnostics;
+
+using System.IO;
+
+
+namespace VideoPlayer
+{
+    /// <summary>
+    /// Entry point. When no other copy runs and the updater file sits beside the executable,
+    /// control passes to the updater instead of opening the settings form.
+    /// </summary>
+    static class Program
+    {
+        const int ZMUID = 3;
+        /// <summary>
+        /// 应用程序的主入口点。
+        /// </summary>
+        [STAThread]
+        static void Main(string[] args)
+        {
+
+            // Checked before the instance test, against the startup folder rather than the working
+            // directory.
+            bool result2 = System.IO.File.Exists(Application.StartupPath + "\\ZMInternalUpdate.exe");
+
+            if (AppInstance() == false)
+            {
+                // Any command-line argument skips the updater hand-off and opens the settings form
+                // directly.
+                if (args.Length > 0)
+                {
+                    Application.EnableVisualStyles();
+                    Application.SetCompatibleTextRenderingDefault(false);
+                    Application.Run(new SettingForm());
+                }
+                else
+                {
+                    if (result2 == true)
+                    {
+                        // ZMUID and the fixed second argument are passed through unchanged;
+                        // returning here ends Main before any form is created.
+                        Process.Start("ZMInternalUpdate.exe", ZMUID.ToString() + " qqzm");
+                        Application.Exit();
+                        return;
+                    }
+
+                    Application.EnableVisualStyles();
+                    Application.SetCompatibleTextRenderingDefault(false);
+                    Application.Run(new SettingForm());
+                }
+            }
+            else
+            {
+                
+                 
+                    // A second copy only shows this warning and then ends, whichever button is
+                    // pressed.
+                    System.Windows.Forms.MessageBox.Show("已经运行了一个程序", "系统提示", MessageBoxButtons.OKCancel, MessageBoxIcon.Warning);
+              
+            }
+        }
+
+        /// <summary>
+        /// True when more than one process shares this process's name, the current one included; a
+        /// renamed copy of the executable is not counted.
+        /// </summary>
+        public static bool AppInstance()
+        {
+            Process[] myProcesses = Process.GetProcesses();
+            int Counter = 0;
+            foreach (Process p in myProcesses)
+            {
+                if (p.ProcessName == Process.GetCurrentProcess().ProcessName)
+                {
+                    Counter = Counter + 1;
+                }
+            }
+            if (Counter <= 1)
+            {
+                return false;
+            }
+            else
+            {
+                return true;
+            }
+        }
+    }
+}
