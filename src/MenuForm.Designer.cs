@@ -192,7 +192,6 @@ namespace VideoPlayer
             this.lb_set.Size = new System.Drawing.Size(28, 25);
             this.lb_set.TabIndex = 52;
             this.lb_set.Text = "settingBtn";
-            this.lb_set.Visible = false;
             this.lb_set.Click += new System.EventHandler(this.lb_set_Click);
             // 
             // lb_Convert

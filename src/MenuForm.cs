@@ -1489,7 +1489,7 @@ namespace VideoPlayer
 
         private void lb_set_Click(object sender, EventArgs e)
         {
-            new SettingForm();
+            new SettingForm().ShowDialog(this);
         }
 
         private void lb_Convert_Click(object sender, EventArgs e)

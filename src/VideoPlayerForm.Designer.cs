@@ -53,7 +53,7 @@ namespace VideoPlayer
             this.lb_vol = new DMSkin.Controls.DMLabel();
             this.lb_jietu = new DMSkin.Controls.DMLabel();
             this.lb_max = new DMSkin.Controls.DMLabel();
-            this.pgb_vol = new DMSkin.Controls.DMProgressBar();
+            this.pgb_vol = new VideoPlayer.PlayProgressBar.PlayerProgressBar();
             this.lb_stop = new DMSkin.Controls.DMLabel();
             this.lb_openFile = new DMSkin.Controls.DMLabel();
             this.timerUI = new System.Windows.Forms.Timer(this.components);
@@ -481,7 +481,7 @@ namespace VideoPlayer
             this.pgb_vol.DM_BufferColor = System.Drawing.Color.FromArgb(((int)(((byte)(192)))), ((int)(((byte)(255)))), ((int)(((byte)(192)))));
             this.pgb_vol.DM_BufferValue = 0D;
             this.pgb_vol.DM_DrawRound = true;
-            this.pgb_vol.Dm_OperationModel = DMSkin.Controls.DMProgressBar.OperationModel.UpAndDown;
+            this.pgb_vol.Dm_OperationModel = VideoPlayer.PlayProgressBar.PlayerProgressBar.OperationModel.UpAndDown;
             this.pgb_vol.DM_RoundColor = System.Drawing.Color.White;
             this.pgb_vol.DM_RoundSize = 10;
             this.pgb_vol.DM_RoundX = 2;
@@ -687,7 +687,7 @@ namespace VideoPlayer
         private DMSkin.Controls.DMLabel lb_vol;
         private DMSkin.Controls.DMLabel lb_jietu;
         private DMSkin.Controls.DMLabel lb_max;
-        private DMSkin.Controls.DMProgressBar pgb_vol;
+        private PlayProgressBar.PlayerProgressBar pgb_vol;
         private DMSkin.Controls.DMLabel lb_stop;
         private DMSkin.Controls.DMLabel lb_openFile;
         private DMSkin.Controls.DMLabel lb_faster;

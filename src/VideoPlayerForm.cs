@@ -524,7 +524,7 @@ namespace VideoPlayer
             // 32767, so "7FFF" becomes "7FFF7FFF", and 100 gives "FFFFFFFF".
             long Volume = (int)(65535 * (volume / 100.0));
             string strV = Volume.ToString("X4");
-            Volume = GlobalVar.HexStringToInt64(strV + strV);
+            Volume = (long)GlobalVar.HexStringToInt64(strV + strV);
             SetVolume(Volume);
         }
         private void SetPlaybtnCenter()
@@ -609,6 +609,8 @@ namespace VideoPlayer
             StopPlay();
             OpenVideo(secframelist, audio);
             Totalframes = secframelist.Count;
+            // Callers drop the frames before the first I-frame, so the list is not empty here.
+            frameRate = secframelist[0].frameRate;
             // Truncated: 1000 frames at 30 fps gives 33 seconds. The progress bar maximum is in
             // seconds.
             TotalSeconds = (int)(Totalframes / frameRate);
@@ -846,7 +848,7 @@ namespace VideoPlayer
                 // "3FFF3FFF", which goes to SetVolume.
                 long Volume = (int)(65535 * (volume / 100.0));
                 string strV = Volume.ToString("X4");
-                Volume = GlobalVar.HexStringToInt64(strV + strV);
+                Volume = (long)GlobalVar.HexStringToInt64(strV + strV);
                 SetVolume(Volume);
                 UpdateVol();
             }
@@ -933,7 +935,7 @@ namespace VideoPlayer
                 // value.
                 long Volume = (int)(65535 * (volume / 100.0));
                 string strV = Volume.ToString("X4");
-                Volume = GlobalVar.HexStringToInt64(strV + strV);
+                Volume = (long)GlobalVar.HexStringToInt64(strV + strV);
                 SetVolume(Volume);
             }
         }

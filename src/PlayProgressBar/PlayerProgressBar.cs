@@ -141,8 +141,8 @@ namespace VideoPlayer.PlayProgressBar
         [Description("操作模式:Click点击，Slide拖动")]
         public OperationModel Dm_OperationModel
         {
-            // Starts as Slide, the first enum value. A click sets the value in either mode; only
-            // dragging depends on Slide.
+            // Starts as Slide, the first enum value. A click sets the value in any mode; only
+            // dragging depends on the mode.
             get { return this.operationModel; }
             set { this.operationModel = value; }
         }
@@ -178,7 +178,7 @@ namespace VideoPlayer.PlayProgressBar
         {
             // rect holds the knob bounds from the last paint, so a drag can only start on a knob
             // that has been drawn.
-            if (rect.Contains(e.Location))
+            if (rect.Contains(e.Location) || Dm_OperationModel == OperationModel.UpAndDown)
             {
                 mouseDown = true;
             }
@@ -202,10 +202,11 @@ namespace VideoPlayer.PlayProgressBar
         private void DMProgressBar_MouseMove(object sender, MouseEventArgs e)
         {
 
-            if (Dm_OperationModel == OperationModel.Slide)
+            if (Dm_OperationModel != OperationModel.Click)
             {
                 // The hand cursor stays on while dragging, even after the pointer leaves the knob.
-                if (rect.Contains(e.Location))
+                // In UpAndDown the whole bar takes a press and a drag.
+                if (rect.Contains(e.Location) || Dm_OperationModel == OperationModel.UpAndDown)
                     this.Cursor = Cursors.Hand;
                 else if (!mouseDown)
                     this.Cursor = Cursors.Default;
@@ -270,7 +271,11 @@ namespace VideoPlayer.PlayProgressBar
         public enum OperationModel
         {
             Slide,
-            Click
+            Click,
+            /// <summary>
+            /// 按下即拖动: the value follows the pointer from any press on the bar until release
+            /// </summary>
+            UpAndDown
         }
 
         private IContainer iContainer;
