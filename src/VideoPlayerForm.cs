@@ -378,9 +378,9 @@ namespace VideoPlayer
                         }
                         frameRate = FrameList[0].frameRate;
                         // For example, 25 fps gives 40 ms and 30 fps gives 33 ms. The integer cast
-                        // drops the fraction.
-                        FpsTime = (int)(1000 / frameRate);
-                        refsleep_tmp = FpsTime;
+                        // drops the fraction. The faster and slower buttons scale that delay.
+                        refsleep_tmp = (int)(1000 / frameRate);
+                        FpsTime = (int)(refsleep_tmp / scalespeed);
                         int size = decode_frame(mallocIntPtr(FrameList[cureframeNo].frame), FrameList[cureframeNo].frame.Length, 0);
                         eldecodeframe = swVideo.Elapsed.TotalMilliseconds;
                         swVideo.Restart();
