@@ -11,8 +11,9 @@ namespace VideoPlayer
         public ShowPicForm(Bitmap bmp)
         {
             this.Text = "Image";
+            // Three quarters of the screen; the picture is scaled to fit as the window is resized.
             Rectangle screen = Screen.PrimaryScreen.WorkingArea;
-            this.ClientSize = new Size(System.Math.Min(bmp.Width, screen.Width * 9 / 10), System.Math.Min(bmp.Height, screen.Height * 9 / 10));
+            this.ClientSize = new Size(screen.Width * 3 / 4, screen.Height * 3 / 4);
             PictureBox pic = new PictureBox();
             pic.Dock = DockStyle.Fill;
             pic.SizeMode = PictureBoxSizeMode.Zoom;
