@@ -78,6 +78,8 @@ namespace VideoPlayer.Tests
                 Assert.Equal("\uF04B", TestCard.Field<DMLabel>(player, "lb_play").DM_Text);
                 Assert.Equal("00:00 / 00:00", Time(player));
 
+                // As long as a hand takes from one button to the other: the stopped thread ends.
+                TestCard.Wait(300);
                 TestCard.Call(player, "lb_play_Click", null, EventArgs.Empty);
                 TestCard.Until(() => Frame(player) > 0);
                 Assert.InRange(Frame(player), 1, 30);
