@@ -699,7 +699,7 @@ namespace VideoPlayer
         private void treeViewPics_DrawNode(object sender, DrawTreeNodeEventArgs e)
         {
             // Selected nodes are painted by hand with a blue background and white text. All others
-            // use the default drawing.
+            // are painted the same way in the tree's own background and text colours.
             if ((e.State & TreeNodeStates.Selected) != 0)
             {
                 //背景色：蓝色       
@@ -716,8 +716,12 @@ namespace VideoPlayer
             }
             else
             {
-                // Use the default background and node text.
-                e.DrawDefault = true;
+                TreeView tree = (TreeView)sender;
+                using (SolidBrush back = new SolidBrush(tree.BackColor), fore = new SolidBrush(tree.ForeColor))
+                {
+                    e.Graphics.FillRectangle(back, e.Node.Bounds);
+                    e.Graphics.DrawString(e.Node.Text, e.Node.NodeFont ?? tree.Font, fore, Rectangle.Inflate(e.Bounds, 2, 0));
+                }
             }
 
             // If a node has focus, draw the focus rectangle,

@@ -68,14 +68,11 @@ namespace VideoPlayer
         /// </summary>
         public static bool AppInstance()
         {
-            Process[] myProcesses = Process.GetProcesses();
+            Process[] myProcesses = Process.GetProcessesByName(Process.GetCurrentProcess().ProcessName);
             int Counter = 0;
             foreach (Process p in myProcesses)
             {
-                if (p.ProcessName == Process.GetCurrentProcess().ProcessName)
-                {
-                    Counter = Counter + 1;
-                }
+                Counter = Counter + 1;
             }
             if (Counter <= 1)
             {

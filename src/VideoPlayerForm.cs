@@ -390,7 +390,9 @@ namespace VideoPlayer
                         // next pass.
                         if (size >= 2)//解码成功
                         {
-                            imageBoxScreen.Image = getVideoFrame();
+                            // The control belongs to the UI thread, so the frame is set through Invoke.
+                            Bitmap frame = getVideoFrame();
+                            imageBoxScreen.Invoke(new Action(() => { imageBoxScreen.Image = frame; }));
                             playedframescount++;
                             cureframeNo++;
                         }

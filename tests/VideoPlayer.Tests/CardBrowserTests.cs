@@ -176,6 +176,19 @@ namespace VideoPlayer.Tests
                 Assert.Equal(TestCard.ClipStart.AddMinutes(-59).ToString("yyyy-MM-dd HH:mm:ss"), second.Text);
 
                 Rectangle r = second.Bounds;
+                // An unselected node reads as the designer set the tree: its text on its background.
+                w.Field<TabControl>("tabcView").SelectedTab = w.Field<TabPage>("tapPicView");
+                TestCard.Wait(300);
+                using (Bitmap shot = new Bitmap(r.Width, r.Height))
+                {
+                    using (Graphics g = Graphics.FromImage(shot))
+                    {
+                        g.CopyFromScreen(tree.PointToScreen(r.Location), Point.Empty, r.Size);
+                    }
+                    Color[] pixels = Enumerable.Range(0, r.Width * r.Height).Select(i => shot.GetPixel(i % r.Width, i / r.Width)).ToArray();
+                    Assert.Contains(pixels, c => c.ToArgb() == tree.BackColor.ToArgb());
+                    Assert.Contains(pixels, c => c.ToArgb() == tree.ForeColor.ToArgb());
+                }
                 w.Call("treeViewPics_MouseDown", tree, new MouseEventArgs(MouseButtons.Left, 1, r.X + r.Width / 2, r.Y + r.Height / 2, 0));
                 Assert.NotNull(w.Field<PictureBox>("imgbpic").Image);
                 byte[] stored = StoredPicture(TestCard.Default, 1);

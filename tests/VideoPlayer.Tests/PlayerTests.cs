@@ -156,7 +156,7 @@ namespace VideoPlayer.Tests
                 Assert.False(TestCard.Field<Panel>(player, "toppanel").Visible);
                 Assert.Equal("\uF066", TestCard.Field<DMLabel>(player, "lb_max").DM_Text);
 
-                TestCard.Call(player, "VideoPlayer_KeyDown", player, new KeyEventArgs(Keys.Escape));
+                TestCard.Type(Keys.Escape);
                 Assert.True(TestCard.Field<Panel>(player, "toppanel").Visible);
                 Assert.Equal("\uF065", TestCard.Field<DMLabel>(player, "lb_max").DM_Text);
 

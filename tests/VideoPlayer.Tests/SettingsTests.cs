@@ -35,6 +35,25 @@ namespace VideoPlayer.Tests
         }
 
         [Fact]
+        public void OneCopyCheckCountsThisCopyAloneWhileOtherProcessesComeAndGo()
+        {
+            using (Process churn = Process.Start("sh", "-c \"while :; do /bin/true; done\""))
+            {
+                try
+                {
+                    for (int i = 0; i < 200; i++)
+                    {
+                        Assert.False(Program.AppInstance());
+                    }
+                }
+                finally
+                {
+                    churn.Kill();
+                }
+            }
+        }
+
+        [Fact]
         public void OkSavesTheSettingsAndOpensTheMainWindowOnThisMonth()
         {
             TestCard.CloseAll();

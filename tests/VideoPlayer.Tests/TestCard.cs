@@ -144,6 +144,23 @@ namespace VideoPlayer.Tests
             Press(dialog, "Open", "Save");
         }
 
+        /// <summary>
+        /// Types a key as the X display hands it to Windows Forms: a key down and up posted to the
+        /// window that holds the focus, then routed by the message loop.
+        /// </summary>
+        public static void Type(Keys key)
+        {
+            Type xplatui = typeof(Form).Assembly.GetType("System.Windows.Forms.XplatUI");
+            Type msg = typeof(Form).Assembly.GetType("System.Windows.Forms.Msg");
+            IntPtr focus = (IntPtr)xplatui.GetMethod("GetFocus", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
+            MethodInfo post = xplatui.GetMethod("PostMessage", BindingFlags.NonPublic | BindingFlags.Static, null, new[] { typeof(IntPtr), msg, typeof(IntPtr), typeof(IntPtr) }, null);
+            foreach (int message in new[] { 0x100, 0x101 })
+            {
+                post.Invoke(null, new object[] { focus, Enum.ToObject(msg, message), (IntPtr)key, (IntPtr)1 });
+            }
+            Wait(100);
+        }
+
         public static void Press(Control form, params string[] texts)
         {
             Button button = Controls(form).OfType<Button>().FirstOrDefault(b => texts.Contains(b.Text));
