@@ -69,11 +69,7 @@ namespace VideoPlayer
         public static bool AppInstance()
         {
             Process[] myProcesses = Process.GetProcessesByName(Process.GetCurrentProcess().ProcessName);
-            int Counter = 0;
-            foreach (Process p in myProcesses)
-            {
-                Counter = Counter + 1;
-            }
+            int Counter = myProcesses.Length;
             if (Counter <= 1)
             {
                 return false;
