@@ -48,10 +48,11 @@ namespace VideoPlayer
         public static IntPtr mallocIntPtr(string strData)
         {
             byte[] piDataAyy = Encoding.Default.GetBytes(strData);
-            IntPtr pIntPtr = Marshal.AllocHGlobal(piDataAyy.Length);
+            IntPtr pIntPtr = Marshal.AllocHGlobal(piDataAyy.Length + 1);
             byte[] piLengthAyy = new byte[piDataAyy.Length + 1];
 
-            // The zero buffer is one byte longer than the allocation from AllocHGlobal.
+            // The zero buffer fills the block, one byte longer than the data, so the last byte
+            // stays as the terminating null.
             Marshal.Copy(piLengthAyy, 0, pIntPtr, piLengthAyy.Length);
             Marshal.Copy(piDataAyy, 0, pIntPtr, piDataAyy.Length);
             return pIntPtr;
@@ -348,10 +349,11 @@ namespace VideoPlayer
         /// </summary>
         public static byte[] IntToBytes(int n, int len)
         {
-            // The "X" width only pads; if n needs more than 2*len hex digits, the leading bytes
-            // are dropped by the loop. Negative n gives two's-complement hex. The output is
+            // The "X" width only pads; if n needs more than 2*len hex digits, the leading ones
+            // are cut off here. Negative n gives two's-complement hex. The output is
             // little-endian: IntToBytes(0x1234, 2) gives {0x34, 0x12}.
             string hex = n.ToString("X" + 2 * len);
+            hex = hex.Substring(hex.Length - 2 * len);
             byte[] result = new byte[len];
             for (int i = 0; i < result.Length; i++)
             {

@@ -76,9 +76,11 @@ namespace VideoPlayer
         /// <param name="Value">值</param>
         public static void WriteValueFromIniFile(string Section, string Key, string Value, string filePath)
         {
-            // A failed write is reported only by the ignored return value, so the catch in
-            // SetValue never sees it.
-            WritePrivateProfileString(Section, Key, Value, filePath);
+            // A failed write is thrown, so the catch in SetValue shows it.
+            if (!WritePrivateProfileString(Section, Key, Value, filePath))
+            {
+                throw new IOException("Failed to save the setting in " + filePath);
+            }
         }
         #endregion
 

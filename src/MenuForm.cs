@@ -968,6 +968,7 @@ namespace VideoPlayer
         [HandleProcessCorruptedStateExceptions]
         private void pcb_datev_MouseUp(object sender, MouseEventArgs e)
         {
+            mouseDown = false;
             if (todaylist == null)
             {
                 return;
@@ -985,7 +986,6 @@ namespace VideoPlayer
                 return;
             }
 
-            mouseDown = false;
             endPoint = this.PointToClient(Control.MousePosition);
             int _timespanday = GlobalVar.ConvertDateTimeInt(dttodaystart);
             totalsecs = (dttodaystop - dttodaystart).TotalSeconds;
@@ -1085,6 +1085,8 @@ namespace VideoPlayer
                     catch (Exception eex)
                     {
                         GlobalVar.log.log(eex.Message + "\r\n" + eex.StackTrace);
+                        GlobalVar.IsMouseUpDoing = false;
+                        return;
                     }
                     finally
                     {
@@ -1188,7 +1190,7 @@ namespace VideoPlayer
                 for (int i = 0; i < uis.Length; i++)
                 {
                     bool _IFSelected = false;
-                    for (int j = n; j < i * division; j++)
+                    for (int j = n; j < (i + 1) * division && j < timesInSecond.Length; j++)
                     {
                         if (timesInSecond[j] == 1)
                         {
@@ -1196,9 +1198,9 @@ namespace VideoPlayer
                             break;
                         }
                     }
-                    // The next column's scan starts where this column's slice ended, so slices do
-                    // not overlap.
-                    n = (int)(i * division) + 0;
+                    // The next column's scan starts in the second where this column's slice
+                    // ended, so column i covers the seconds from i to i + 1 times division.
+                    n = (int)((i + 1) * division);
                     if (_IFSelected)
                     {
                         uis[i] = 1;
@@ -1262,6 +1264,10 @@ namespace VideoPlayer
                 return;
             }
             if (GlobalVar.IsGettingVideo == true)
+            {
+                return;
+            }
+            if (GlobalVar.IsGettingNewTimeLine == true)
             {
                 return;
             }
@@ -1431,6 +1437,7 @@ namespace VideoPlayer
             {
                 GlobalVar.IsGettingVideo = false;
                 GlobalVar.log.log(ec.Message + "\r\n" + ec.StackTrace);
+                this.Invoke(new Action(() => { frmWaiting.Hide(); }));
             }
             finally
             {
@@ -1562,6 +1569,7 @@ namespace VideoPlayer
                 txt_month.Text = CurMonth.ToString();
                 tfvf = new TFVideoFiles();
                 RefreshDate(CurYear, CurMonth);
+                treeViewPics.Nodes.Clear();
                 LoadPicsList(GlobalVar.picRecordList);
                 frmWaiting.Hide();
                 Show();

@@ -21,8 +21,8 @@ namespace VideoPlayer
         static void Main(string[] args)
         {
 
-            // Checked before the instance test, against the startup folder rather than the working
-            // directory.
+            // Checked before the instance test, in the startup folder, where it is also started
+            // from, whatever the working directory.
             bool result2 = System.IO.File.Exists(Application.StartupPath + "\\ZMInternalUpdate.exe");
 
             if (AppInstance() == false)
@@ -41,7 +41,7 @@ namespace VideoPlayer
                     {
                         // ZMUID and the fixed second argument are passed through unchanged;
                         // returning here ends Main before any form is created.
-                        Process.Start("ZMInternalUpdate.exe", ZMUID.ToString() + " qqzm");
+                        Process.Start(Application.StartupPath + "\\ZMInternalUpdate.exe", ZMUID.ToString() + " qqzm");
                         Application.Exit();
                         return;
                     }

@@ -97,10 +97,10 @@ namespace VideoPlayer
                     GlobalVar.fss.vidindex.stIndexRecord[i].u32TimeStamp = (uint)GlobalVar.BytesIntToInt64(GlobalVar.BytesSpliter(vidindexdata, 8 + picover, 4));
                     GlobalVar.fss.vidindex.stIndexRecord[i].i32StreamDataLength = GlobalVar.BytesIntToInt32(GlobalVar.BytesSpliter(vidindexdata, 12 + picover, 4));
                     string bit = GlobalVar.IntToBinaryString(vidindexdata[16 + picover], 8);
-                    GlobalVar.fss.vidindex.stIndexRecord[i].u2Status = Convert.ToByte(bit.Substring(0, 2));
-                    GlobalVar.fss.vidindex.stIndexRecord[i].u1DataType = Convert.ToByte(bit.Substring(2, 2));
-                    GlobalVar.fss.vidindex.stIndexRecord[i].u1IFramFlag = Convert.ToByte(bit.Substring(4, 2));
-                    GlobalVar.fss.vidindex.stIndexRecord[i].u4Channel = Convert.ToByte(bit.Substring(6, 2));
+                    GlobalVar.fss.vidindex.stIndexRecord[i].u2Status = Convert.ToByte(bit.Substring(0, 2), 2);
+                    GlobalVar.fss.vidindex.stIndexRecord[i].u1DataType = Convert.ToByte(bit.Substring(2, 1), 2);
+                    GlobalVar.fss.vidindex.stIndexRecord[i].u1IFramFlag = Convert.ToByte(bit.Substring(3, 1), 2);
+                    GlobalVar.fss.vidindex.stIndexRecord[i].u4Channel = Convert.ToByte(bit.Substring(4, 4), 2);
                     GlobalVar.fss.vidindex.stIndexRecord[i].u8TriggerType = vidindexdata[17 + picover];
                     GlobalVar.fss.vidindex.stIndexRecord[i].u16AlarmType = (UInt16)GlobalVar.BytesIntToInt32(GlobalVar.BytesSpliter(vidindexdata, 18 + picover, 2));
                     GlobalVar.fss.vidindex.stIndexRecord[i].u8Pad = GlobalVar.BytesSpliter(vidindexdata, 20 + picover, 10);
@@ -137,7 +137,7 @@ namespace VideoPlayer
                     GlobalVar.fss.vidindex.stIndexHead[i].u32StreamIndexTail = (UInt32)GlobalVar.BytesIntToInt64(GlobalVar.BytesSpliter(vidindexdata, 52 + picover, 4));
                     GlobalVar.fss.vidindex.stIndexHead[i].nChecksum = (UInt16)GlobalVar.BytesIntToInt32(GlobalVar.BytesSpliter(vidindexdata, 56 + picover, 2));
                     GlobalVar.fss.vidindex.stIndexHead[i].u8Pad0 = GlobalVar.BytesSpliter(vidindexdata, 58 + picover, 2);
-                    GlobalVar.fss.vidindex.stIndexHead[i].u32WriteCount = (UInt16)GlobalVar.BytesIntToInt32(GlobalVar.BytesSpliter(vidindexdata, 60 + picover, 4));
+                    GlobalVar.fss.vidindex.stIndexHead[i].u32WriteCount = (UInt32)GlobalVar.BytesIntToInt64(GlobalVar.BytesSpliter(vidindexdata, 60 + picover, 4));
                     GlobalVar.fss.vidindex.stIndexHead[i].u32Pad1 = GlobalVar.BytesSpliter(vidindexdata, 64 + picover, 4032);
 
                     GlobalVar.fss.vidindex.stIndexHead[i].Value = GlobalVar.BytesSpliter(vidindexdata, picover, 64);
@@ -198,10 +198,10 @@ namespace VideoPlayer
                     GlobalVar.fss.picindex.stIndexRecord[i].u32TimeStamp = (uint)GlobalVar.BytesIntToInt64(GlobalVar.BytesSpliter(picindexdata, 8 + picover, 4));
                     GlobalVar.fss.picindex.stIndexRecord[i].i32StreamDataLength = GlobalVar.BytesIntToInt32(GlobalVar.BytesSpliter(picindexdata, 12 + picover, 4));
                     string bit = GlobalVar.IntToBinaryString(picindexdata[16 + picover], 8);
-                    GlobalVar.fss.picindex.stIndexRecord[i].u2Status = Convert.ToByte(bit.Substring(0, 2));
-                    GlobalVar.fss.picindex.stIndexRecord[i].u1DataType = Convert.ToByte(bit.Substring(2, 2));
-                    GlobalVar.fss.picindex.stIndexRecord[i].u1IFramFlag = Convert.ToByte(bit.Substring(4, 2));
-                    GlobalVar.fss.picindex.stIndexRecord[i].u4Channel = Convert.ToByte(bit.Substring(6, 2));
+                    GlobalVar.fss.picindex.stIndexRecord[i].u2Status = Convert.ToByte(bit.Substring(0, 2), 2);
+                    GlobalVar.fss.picindex.stIndexRecord[i].u1DataType = Convert.ToByte(bit.Substring(2, 1), 2);
+                    GlobalVar.fss.picindex.stIndexRecord[i].u1IFramFlag = Convert.ToByte(bit.Substring(3, 1), 2);
+                    GlobalVar.fss.picindex.stIndexRecord[i].u4Channel = Convert.ToByte(bit.Substring(4, 4), 2);
                     GlobalVar.fss.picindex.stIndexRecord[i].u8TriggerType = picindexdata[17 + picover];
                     GlobalVar.fss.picindex.stIndexRecord[i].u16AlarmType = (UInt16)GlobalVar.BytesIntToInt32(GlobalVar.BytesSpliter(picindexdata, 18 + picover, 2));
                     GlobalVar.fss.picindex.stIndexRecord[i].u8Pad = GlobalVar.BytesSpliter(picindexdata, 20 + picover, 10);
@@ -229,7 +229,7 @@ namespace VideoPlayer
                     GlobalVar.fss.picindex.stIndexHead[i].u32StreamIndexTail = (UInt32)GlobalVar.BytesIntToInt64(GlobalVar.BytesSpliter(picindexdata, 52 + picover, 4));
                     GlobalVar.fss.picindex.stIndexHead[i].nChecksum = (UInt16)GlobalVar.BytesIntToInt32(GlobalVar.BytesSpliter(picindexdata, 56 + picover, 2));
                     GlobalVar.fss.picindex.stIndexHead[i].u8Pad0 = GlobalVar.BytesSpliter(picindexdata, 58 + picover, 2);
-                    GlobalVar.fss.picindex.stIndexHead[i].u32WriteCount = (UInt16)GlobalVar.BytesIntToInt32(GlobalVar.BytesSpliter(picindexdata, 60 + picover, 4));
+                    GlobalVar.fss.picindex.stIndexHead[i].u32WriteCount = (UInt32)GlobalVar.BytesIntToInt64(GlobalVar.BytesSpliter(picindexdata, 60 + picover, 4));
                     GlobalVar.fss.picindex.stIndexHead[i].u32Pad1 = GlobalVar.BytesSpliter(picindexdata, 64 + picover, 4032);
 
                     GlobalVar.fss.picindex.stIndexHead[i].Value = GlobalVar.BytesSpliter(picindexdata, picover, 64);
@@ -289,10 +289,12 @@ namespace VideoPlayer
             // The buffer size is read through getpcmlength after DecodeG711 has run, so the two
             // calls must stay in this order. The returned pointer's memory belongs to the decoder,
             // and the bytes are copied out into a managed array.
-            IntPtr p = DecodeG711(GlobalVar.mallocIntPtr(sound));
+            IntPtr input = GlobalVar.mallocIntPtr(sound);
+            IntPtr p = DecodeG711(input);
             int length = getpcmlength();
             byte[] value = new byte[length];
             System.Runtime.InteropServices.Marshal.Copy(p, value, 0, value.Length);
+            System.Runtime.InteropServices.Marshal.FreeHGlobal(input);
             return value;
         }
 

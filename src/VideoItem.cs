@@ -31,7 +31,8 @@ namespace VideoPlayer
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            // From url alone, as Equals, so equal items share a hash code.
+            return url == null ? 0 : url.GetHashCode();
         }
         #endregion
 

@@ -282,14 +282,13 @@ namespace VideoPlayer
 
         public bool InitFFmpeg()
         {
-            // Retries until init_ffmpeg returns zero or more. It returns only once initialised.
-            while (!isInitOk)
+            // Tries init_ffmpeg once; a negative result shows the failure message below.
+            if (!isInitOk)
             {
                 int ret = init_ffmpeg(VdecodeType);
                 if (ret >= 0)
                 {
                     isInitOk = true;
-                    break;
                 }
             }
             if (!isInitOk)
@@ -302,7 +301,9 @@ namespace VideoPlayer
 
         public Bitmap GetThumbnail(VideoFrame vfr)
         {
-            int size = decode_frame(mallocIntPtr(vfr.frame), vfr.frame.Length, 0);
+            IntPtr input = mallocIntPtr(vfr.frame);
+            int size = decode_frame(input, vfr.frame.Length, 0);
+            Marshal.FreeHGlobal(input);
             Bitmap bmp = new Bitmap(GlobalVar.frameWidth, GlobalVar.frameHeight);
             // Here any non-negative size counts as decoded, while playVideo needs at least 2. On
             // failure a blank bitmap of the GlobalVar frame size is returned.
@@ -352,7 +353,7 @@ namespace VideoPlayer
                 return;
             }
             GlobalVar.IsGettingVideo = false;
-            while (!playFinished)//未退出
+            while (!playFinished && threadVideoPlay == Thread.CurrentThread)//未退出
             {
                 try
                 {
@@ -381,7 +382,9 @@ namespace VideoPlayer
                         // drops the fraction. The faster and slower buttons scale that delay.
                         refsleep_tmp = (int)(1000 / frameRate);
                         FpsTime = (int)(refsleep_tmp / scalespeed);
-                        int size = decode_frame(mallocIntPtr(FrameList[cureframeNo].frame), FrameList[cureframeNo].frame.Length, 0);
+                        IntPtr input = mallocIntPtr(FrameList[cureframeNo].frame);
+                        int size = decode_frame(input, FrameList[cureframeNo].frame.Length, 0);
+                        Marshal.FreeHGlobal(input);
                         eldecodeframe = swVideo.Elapsed.TotalMilliseconds;
                         swVideo.Restart();
 
@@ -401,10 +404,11 @@ namespace VideoPlayer
                         // Work time for this frame. For example, decode 10 ms + header 3 ms +
                         // display 5 ms = 18 ms, so at FpsTime 33 the thread sleeps 15 ms.
                         deltaFpsTime = (int)(eldecodeframe + elAddBmpHead + elshowfinish);
-                        // StopPlay touches controls, so it is queued on the UI thread with
-                        // BeginInvoke. It sets playFinished, which ends this loop.
-                        if (cureframeNo == FrameList.Count - 1)//超出文件末尾  退出线程  按钮init
+                        // Once the last frame is shown, playFinished ends this loop. StopPlay
+                        // touches controls, so it is queued on the UI thread with BeginInvoke.
+                        if (cureframeNo == FrameList.Count)//超出文件末尾  退出线程  按钮init
                         {
+                            playFinished = true;
                             statuspanel.BeginInvoke(new Action(() =>
                             {
                                 StopPlay();
@@ -453,7 +457,7 @@ namespace VideoPlayer
         private void playAudio()
         {
             SetThreadAffinityMask(GetCurrentThread(), cpu1);
-            while (!playFinished)
+            while (!playFinished && threadAudioPlay == Thread.CurrentThread)
             {
                 if (isPlaying)
                 {
@@ -466,7 +470,9 @@ namespace VideoPlayer
                     }
                     playsize = 160 * 2;
                     var result = GlobalVar.BytesSpliter(audioData, audiopos, playsize);
-                    PlayG711aBuf(mallocIntPtr(result));
+                    IntPtr input = mallocIntPtr(result);
+                    PlayG711aBuf(input);
+                    Marshal.FreeHGlobal(input);
                     audiopos += playsize;
                 }
                 else
@@ -475,7 +481,10 @@ namespace VideoPlayer
                     Thread.Sleep(100);
                 }
             }
-            CloseAudio();
+            if (threadAudioPlay == Thread.CurrentThread)
+            {
+                CloseAudio();
+            }
         }
 
         int Sampling_Rate = 8000; int soundChannel = 1;
@@ -583,11 +592,15 @@ namespace VideoPlayer
                 secframelist = new List<VideoFrame>();
                 VideoDecode vd = new VideoDecode();
                 byte[] audiodata = vd.ReadFrame(data, ref secframelist);
-                // Leading frames are dropped until the first frame of type 1. If the list is empty
-                // or has no such frame, indexing [0] throws ArgumentOutOfRangeException.
-                while (secframelist[0].frameType != 1)
+                // Leading frames are dropped until the first frame of type 1. A file with no such
+                // frame is not played.
+                while (secframelist.Count > 0 && secframelist[0].frameType != 1)
                 {
                     secframelist.Remove(secframelist[0]);
+                }
+                if (secframelist.Count < 1)
+                {
+                    return;
                 }
                 frameRate = secframelist[0].frameRate;
                 // Convert.ToInt32 gives 0 for a null string and throws FormatException for

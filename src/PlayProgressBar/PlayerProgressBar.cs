@@ -231,11 +231,11 @@ namespace VideoPlayer.PlayProgressBar
             g.TextRenderingHint = System.Drawing.Text.TextRenderingHint.AntiAlias;
             Rectangle Rect = new System.Drawing.Rectangle(this.ClientRectangle.X + 10, this.ClientRectangle.Y + 10, this.ClientRectangle.Width - 20, this.ClientRectangle.Height - 20);
             double width = (this.Width - 20);
-            g.FillRectangle(new SolidBrush(backColor), Rect);
+            using (SolidBrush brush = new SolidBrush(backColor)) g.FillRectangle(brush, Rect);
             // Buffer is drawn before progress so the progress fill covers the buffered part it
             // overlaps.
-            g.FillRectangle(new SolidBrush(bufferColor), new Rectangle(Rect.X, Rect.Y, Convert.ToInt32(width * (DM_BufferValue / maxdmValue)), Rect.Height));
-            g.FillRectangle(new SolidBrush(blockColor), new Rectangle(Rect.X, Rect.Y, Convert.ToInt32(width * (DM_Value / maxdmValue)), Rect.Height));
+            using (SolidBrush brush = new SolidBrush(bufferColor)) g.FillRectangle(brush, new Rectangle(Rect.X, Rect.Y, Convert.ToInt32(width * (DM_BufferValue / maxdmValue)), Rect.Height));
+            using (SolidBrush brush = new SolidBrush(blockColor)) g.FillRectangle(brush, new Rectangle(Rect.X, Rect.Y, Convert.ToInt32(width * (DM_Value / maxdmValue)), Rect.Height));
 
             if (drawRound)
             {
@@ -243,7 +243,7 @@ namespace VideoPlayer.PlayProgressBar
                 // the control, not from the track. With Width 302, value 50 of 100 and the
                 // defaults, it is a 10-pixel circle at x 143, y 7.
                 rect = new Rectangle(Convert.ToInt32(width * (DM_Value / maxdmValue)) + roundX, roundY, roundSize, roundSize);
-                g.FillEllipse(new SolidBrush(roundColor), rect);
+                using (SolidBrush brush = new SolidBrush(roundColor)) g.FillEllipse(brush, rect);
             }
         }
 

@@ -135,6 +135,24 @@ namespace VideoPlayer.Tests
         }
 
         [Fact]
+        public void DoubleClickOnAClipWhoseBlockFileIsGoneTakesTheWaitingFormAway()
+        {
+            string card = TestCard.NewFolder("no-block-file");
+            foreach (string file in Directory.GetFiles(TestCard.Default).Where(f => Path.GetFileName(f) != "d000000"))
+            {
+                File.Copy(file, Path.Combine(card, Path.GetFileName(file)), true);
+            }
+            using (MainWindow w = new MainWindow(card))
+            {
+                TestCard.Call(w.Day(1), "OnDoubleClick", EventArgs.Empty);
+                w.Zoom(Day.AddHours(9).AddMinutes(55), Day.AddHours(10).AddMinutes(10));
+                w.DoubleClick(w.X(TestCard.ClipStart.AddSeconds(5)));
+                TestCard.Until(() => !GlobalVar.IsGettingVideo && !w.Menu.frmWaiting.Visible, 5);
+                Assert.False(w.Player.Visible);
+            }
+        }
+
+        [Fact]
         public void DoubleClickAfterTheLastRecordingSaysThereIsNoVideo()
         {
             using (MainWindow w = new MainWindow(TestCard.Default))

@@ -44,6 +44,8 @@ namespace VideoPlayer.Tests
             Assert.DoesNotContain(day, r => r.dttag == TestCard.ClipStart.AddSeconds(3) || r.dttag == TestCard.ClipStart.AddSeconds(5));
             // Sorted by stream offset, which is time order on this card.
             Assert.Equal(day.OrderBy(r => r.dttag), day);
+            // The card's status byte 0x55 is 01 0 1 0101: status, data type, I-frame flag, channel.
+            Assert.Equal(new[] { 1, 0, 1, 5 }, new[] { day[0].u2Status, day[0].u1DataType, day[0].u1IFramFlag, day[0].u4Channel }.Select(b => (int)b));
             Assert.Equal(3, GlobalVar.picRecordList.Count);
         }
 

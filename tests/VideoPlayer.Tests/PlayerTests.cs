@@ -1,6 +1,8 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using DMSkin.Controls;
 using VideoPlayer.PlayProgressBar;
@@ -50,12 +52,46 @@ namespace VideoPlayer.Tests
         {
             string other = Path.Combine(TestCard.NewFolder("files"), "clip.mp4");
             File.Copy(Path.Combine(TestCard.Default, "d000000"), other, true);
+            // Named as a block file, but with no record in it.
+            string empty = Path.Combine(TestCard.NewFolder("files"), "d000002");
+            File.WriteAllBytes(empty, new byte[5000]);
             using (MainWindow w = new MainWindow(TestCard.Default))
             {
                 VideoPlayerForm player = Open(w, other);
                 Assert.False(player.isPlaying);
                 Assert.Equal(0, Frame(player));
+                Open(w, empty);
+                Assert.False(player.isPlaying);
             }
+        }
+
+        [Fact]
+        public void OpeningAgainEndsTheThreadsOfTheEarlierPlayback()
+        {
+            string file = Path.Combine(TestCard.Default, "d000000");
+            using (MainWindow w = new MainWindow(TestCard.Default))
+            {
+                VideoPlayerForm player = Open(w, file);
+                TestCard.Until(() => Frame(player) > 2);
+                // At the slowest speed a frame waits about 660 ms, longer than the pause before
+                // the next playback starts.
+                for (int i = 0; i < 9; i++)
+                {
+                    TestCard.Call(player, "lb_slower_Click", null, EventArgs.Empty);
+                }
+                TestCard.Wait(800);
+                Thread video = TestCard.Field<Thread>(player, "threadVideoPlay");
+                Open(w, file);
+                TestCard.Until(() => !video.IsAlive, 5);
+                Assert.True(player.isPlaying);
+            }
+        }
+
+        [Fact]
+        public void ItemsOfOneFileAreOneEntryInASet()
+        {
+            string file = Path.Combine(TestCard.Default, "d000000");
+            Assert.Single(new HashSet<VideoItem> { new VideoItem("d000000", file), new VideoItem("d000000 copy", file) });
         }
 
         [Fact]

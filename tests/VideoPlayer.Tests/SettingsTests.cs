@@ -15,15 +15,23 @@ namespace VideoPlayer.Tests
     {
         static readonly string ConfigIni = Path.Combine(Directory.GetCurrentDirectory(), "config.ini");
 
-        [Fact]
-        public void ProgramStartsAndKeepsRunningOnItsFirstWindow()
+        /// <summary>
+        /// Starts the program as README's start does, but from a folder other than its own.
+        /// </summary>
+        static Process Start()
         {
             string exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "VideoPlayer.exe");
             ProcessStartInfo psi = new ProcessStartInfo("mono", "\"" + exe + "\"");
             psi.UseShellExecute = false;
             psi.WorkingDirectory = TestCard.NewFolder("start");
             psi.EnvironmentVariables["MONO_IOMAP"] = "all";
-            using (Process p = Process.Start(psi))
+            return Process.Start(psi);
+        }
+
+        [Fact]
+        public void ProgramStartsAndKeepsRunningOnItsFirstWindow()
+        {
+            using (Process p = Start())
             {
                 bool exited = p.WaitForExit(5000);
                 if (!exited)
@@ -31,6 +39,30 @@ namespace VideoPlayer.Tests
                     p.Kill();
                 }
                 Assert.False(exited, "the program ended at its start");
+            }
+        }
+
+        [Fact]
+        public void ProgramHandsOverToTheUpdaterBesideIt()
+        {
+            string updater = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ZMInternalUpdate.exe");
+            string ran = Path.Combine(TestCard.NewFolder("updater"), "arguments");
+            File.Delete(ran);
+            File.WriteAllText(updater, "#!/bin/sh\necho \"$@\" > \"" + ran + "\"\n");
+            try
+            {
+                TestCard.Run("chmod", "+x", updater);
+                using (Process p = Start())
+                {
+                    Assert.True(p.WaitForExit(10000));
+                    Assert.Equal(0, p.ExitCode);
+                }
+                TestCard.Until(() => File.Exists(ran) && File.ReadAllText(ran) != "", 5);
+                Assert.Equal("3 qqzm", File.ReadAllText(ran).Trim());
+            }
+            finally
+            {
+                File.Delete(updater);
             }
         }
 
