@@ -32,7 +32,7 @@ namespace VideoPlayer
         public override int GetHashCode()
         {
             // From url alone, as Equals, so equal items share a hash code.
-            return url == null ? 0 : url.GetHashCode();
+            return url.GetHashCode();
         }
         #endregion
 

@@ -396,6 +396,12 @@ namespace VideoPlayer
                             // The control belongs to the UI thread, so the frame is set through Invoke.
                             Bitmap frame = getVideoFrame();
                             imageBoxScreen.Invoke(new Action(() => { imageBoxScreen.Image = frame; }));
+                            // A newer playback may have started while Invoke waited for the UI
+                            // thread; its frame position is then left to its own thread.
+                            if (threadVideoPlay != Thread.CurrentThread)
+                            {
+                                break;
+                            }
                             playedframescount++;
                             cureframeNo++;
                         }
