@@ -42,14 +42,14 @@ namespace VideoPlayer
             {
                 // Searches byte by byte for the tag; the bound keeps a whole 36-byte header inside
                 // the buffer. Bytes between records are passed over.
-                for (int i = 0; i < secdata.Length - 36; i++)
+                for (int i = 0; i < secdata.Length - videoHeadlen; i++)
                 {
                     byte[] tag = GlobalVar.BytesSpliter(secdata, i, 4);
                     if (System.Text.Encoding.ASCII.GetString(tag) == "PTMF")
                     {
 
                         int fillLen = secdata[i + 4];
-                        int reserveLen = secdata[i + 5];
+                        int frameKind = secdata[i + 5];
                         byte channel = secdata[i + 6];
                         byte frameRate = secdata[i + 7];
 
@@ -61,7 +61,7 @@ namespace VideoPlayer
                         len -= fillLen;
 
                         // Records of kind 0x41 are audio; every other kind is treated as video.
-                        if (reserveLen == 0X41)
+                        if (frameKind == 0X41)
                         {
                             if (isHead)
                             {
@@ -82,7 +82,7 @@ namespace VideoPlayer
                             VideoFrame vFrame = new VideoFrame();
                             vFrame.frame = GlobalVar.BytesSpliter(secdata, i + videoHeadlen, len);
                             // Only kind 0x49 gives frameType 1; every other video kind gives 0.
-                            if (reserveLen == 0X49)
+                            if (frameKind == 0X49)
                             {
                                 vFrame.frameType = 1;
                             }
@@ -147,14 +147,14 @@ namespace VideoPlayer
             remainData = null;
             try
             {
-                for (int i = 0; i < secdata.Length - 36; i++)
+                for (int i = 0; i < secdata.Length - videoHeadlen; i++)
                 {
                     byte[] tag = GlobalVar.BytesSpliter(secdata, i, 4);
                     if (System.Text.Encoding.ASCII.GetString(tag) == "PTMF")
                     {
 
                         int fillLen = secdata[i + 4];
-                        int reserveLen = secdata[i + 5];
+                        int frameKind = secdata[i + 5];
                         byte channel = secdata[i + 6];
                         byte frameRate = secdata[i + 7];
 
@@ -163,7 +163,7 @@ namespace VideoPlayer
 
                         len -= fillLen;
 
-                        if (reserveLen == 0X41)
+                        if (frameKind == 0X41)
                         {
                             if (isHead)
                             {
@@ -178,7 +178,7 @@ namespace VideoPlayer
                         }
                         else
                         {
-                            bool isSouldDel = true;
+                            bool isWholeFrame = true;
                             VideoFrame vFrame = new VideoFrame();
                             vFrame.frame = GlobalVar.BytesSpliter(secdata, i + videoHeadlen, len);
 
@@ -189,10 +189,10 @@ namespace VideoPlayer
                                 // remainData and later matching frames are still added.
                                 remainData = new byte[secdata.Length - i];
                                 System.Array.Copy(secdata, i, remainData, 0, secdata.Length - i);
-                                isSouldDel = false;
+                                isWholeFrame = false;
                             }
 
-                            if (reserveLen == 0X49)
+                            if (frameKind == 0X49)
                             {
                                 vFrame.frameType = 1;
                             }
@@ -222,7 +222,7 @@ namespace VideoPlayer
                             vFrame.dataLen = len;
                             vFrame.pts = GlobalVar.BytesIntToInt64(pts);
 
-                            if (isSouldDel)
+                            if (isWholeFrame)
                             {
                                 secList.Add(vFrame);
                             }
