@@ -49,7 +49,6 @@ namespace VideoPlayer
                     // The first 32 bytes are a path name, taken one byte per char.
                     GlobalVar.fss.rootf.pathname[i] = (char)rootfileData[i + rootfIndex];
                 }
-                string st = new string(GlobalVar.fss.rootf.pathname);
 
                 // Fixed offsets follow: block size at 32, picture block ids at 40 to 48, video
                 // block ids at 52 to 60, then the record counts at 72 and 76.
@@ -86,30 +85,28 @@ namespace VideoPlayer
                 GlobalVar.fss.picindex = new stGxxbfs_picinx();
                 GlobalVar.fss.picindex.stIndexRecord = new stGxxbfs_Index_record[GlobalVar.fss.rootf.u32MaxPicIndex];
                 GlobalVar.fss.picindex.stIndexHead = new stGxxbfs_Index_head[256];
-                int picover;
-
-                picover = 0;
+                int indexOffset = 0;
                 // The uint count is widened to long so the comparison with the int index stays in
                 // signed arithmetic.
                 for (int i = 0; i < (long)GlobalVar.fss.rootf.u32MaxVidIndex; i++)             //填充视频索引记录
                 {
-                    GlobalVar.fss.vidindex.stIndexRecord[i].u64StreamDataOffset = GlobalVar.BytesIntToInt64(GlobalVar.BytesSpliter(vidindexdata, picover, 8));
-                    GlobalVar.fss.vidindex.stIndexRecord[i].u32TimeStamp = (uint)GlobalVar.BytesIntToInt64(GlobalVar.BytesSpliter(vidindexdata, 8 + picover, 4));
-                    GlobalVar.fss.vidindex.stIndexRecord[i].i32StreamDataLength = GlobalVar.BytesIntToInt32(GlobalVar.BytesSpliter(vidindexdata, 12 + picover, 4));
-                    string bit = GlobalVar.IntToBinaryString(vidindexdata[16 + picover], 8);
+                    GlobalVar.fss.vidindex.stIndexRecord[i].u64StreamDataOffset = GlobalVar.BytesIntToInt64(GlobalVar.BytesSpliter(vidindexdata, indexOffset, 8));
+                    GlobalVar.fss.vidindex.stIndexRecord[i].u32TimeStamp = (uint)GlobalVar.BytesIntToInt64(GlobalVar.BytesSpliter(vidindexdata, 8 + indexOffset, 4));
+                    GlobalVar.fss.vidindex.stIndexRecord[i].i32StreamDataLength = GlobalVar.BytesIntToInt32(GlobalVar.BytesSpliter(vidindexdata, 12 + indexOffset, 4));
+                    string bit = GlobalVar.IntToBinaryString(vidindexdata[16 + indexOffset], 8);
                     GlobalVar.fss.vidindex.stIndexRecord[i].u2Status = Convert.ToByte(bit.Substring(0, 2), 2);
                     GlobalVar.fss.vidindex.stIndexRecord[i].u1DataType = Convert.ToByte(bit.Substring(2, 1), 2);
                     GlobalVar.fss.vidindex.stIndexRecord[i].u1IFramFlag = Convert.ToByte(bit.Substring(3, 1), 2);
                     GlobalVar.fss.vidindex.stIndexRecord[i].u4Channel = Convert.ToByte(bit.Substring(4, 4), 2);
-                    GlobalVar.fss.vidindex.stIndexRecord[i].u8TriggerType = vidindexdata[17 + picover];
-                    GlobalVar.fss.vidindex.stIndexRecord[i].u16AlarmType = (UInt16)GlobalVar.BytesIntToInt32(GlobalVar.BytesSpliter(vidindexdata, 18 + picover, 2));
-                    GlobalVar.fss.vidindex.stIndexRecord[i].u8Pad = GlobalVar.BytesSpliter(vidindexdata, 20 + picover, 10);
-                    GlobalVar.fss.vidindex.stIndexRecord[i].u16Checksum = (UInt16)GlobalVar.BytesIntToInt32(GlobalVar.BytesSpliter(vidindexdata, 30 + picover, 2));
+                    GlobalVar.fss.vidindex.stIndexRecord[i].u8TriggerType = vidindexdata[17 + indexOffset];
+                    GlobalVar.fss.vidindex.stIndexRecord[i].u16AlarmType = (UInt16)GlobalVar.BytesIntToInt32(GlobalVar.BytesSpliter(vidindexdata, 18 + indexOffset, 2));
+                    GlobalVar.fss.vidindex.stIndexRecord[i].u8Pad = GlobalVar.BytesSpliter(vidindexdata, 20 + indexOffset, 10);
+                    GlobalVar.fss.vidindex.stIndexRecord[i].u16Checksum = (UInt16)GlobalVar.BytesIntToInt32(GlobalVar.BytesSpliter(vidindexdata, 30 + indexOffset, 2));
 
-                    GlobalVar.fss.vidindex.stIndexRecord[i].Value = GlobalVar.BytesSpliter(vidindexdata, picover, 32);
+                    GlobalVar.fss.vidindex.stIndexRecord[i].Value = GlobalVar.BytesSpliter(vidindexdata, indexOffset, 32);
                     GlobalVar.fss.vidindex.stIndexRecord[i].dttag = GlobalVar.GetDateTime(GlobalVar.fss.vidindex.stIndexRecord[i].u32TimeStamp);
 
-                    picover = picover + 32;
+                    indexOffset = indexOffset + 32;
                     // A record is kept only if the checksum over its first 30 bytes equals the two
                     // bytes stored at offset 30 and its stream length is not zero. This filters
                     // out empty and half-written slots.
@@ -123,24 +120,24 @@ namespace VideoPlayer
                     }
                 }
 
-                // picover is not reset, because the heads start directly after the last record.
-                // The same offset runs on from the record area into the head area.
+                // indexOffset is not reset, because the heads start directly after the last
+                // record. The same offset runs on from the record area into the head area.
                 for (int i = 0; i < GlobalVar.fss.vidindex.stIndexHead.Length; i++)            //填充视频索引头
                 {
-                    GlobalVar.fss.vidindex.stIndexHead[i].u64StreamDataHead = GlobalVar.BytesIntToInt64(GlobalVar.BytesSpliter(vidindexdata, picover, 8));
-                    GlobalVar.fss.vidindex.stIndexHead[i].u64StreamDataTail = GlobalVar.BytesIntToInt64(GlobalVar.BytesSpliter(vidindexdata, 8 + picover, 8));
-                    GlobalVar.fss.vidindex.stIndexHead[i].u64StreamDataMaxOffset = GlobalVar.BytesIntToInt64(GlobalVar.BytesSpliter(vidindexdata, 16 + picover, 8));
-                    GlobalVar.fss.vidindex.stIndexHead[i].i32StreamDataMinOffset = GlobalVar.BytesIntToInt32(GlobalVar.BytesSpliter(vidindexdata, 24 + picover, 4));
-                    GlobalVar.fss.vidindex.stIndexHead[i].i32StreamType = GlobalVar.BytesIntToInt32(GlobalVar.BytesSpliter(vidindexdata, 28 + picover, 4));
-                    GlobalVar.fss.vidindex.stIndexHead[i].u32Pad0 = GlobalVar.BytesSpliter(vidindexdata, 32 + picover, 16);
-                    GlobalVar.fss.vidindex.stIndexHead[i].u32StreamIndexHead = (UInt32)GlobalVar.BytesIntToInt64(GlobalVar.BytesSpliter(vidindexdata, 48 + picover, 4));
-                    GlobalVar.fss.vidindex.stIndexHead[i].u32StreamIndexTail = (UInt32)GlobalVar.BytesIntToInt64(GlobalVar.BytesSpliter(vidindexdata, 52 + picover, 4));
-                    GlobalVar.fss.vidindex.stIndexHead[i].nChecksum = (UInt16)GlobalVar.BytesIntToInt32(GlobalVar.BytesSpliter(vidindexdata, 56 + picover, 2));
-                    GlobalVar.fss.vidindex.stIndexHead[i].u8Pad0 = GlobalVar.BytesSpliter(vidindexdata, 58 + picover, 2);
-                    GlobalVar.fss.vidindex.stIndexHead[i].u32WriteCount = (UInt32)GlobalVar.BytesIntToInt64(GlobalVar.BytesSpliter(vidindexdata, 60 + picover, 4));
-                    GlobalVar.fss.vidindex.stIndexHead[i].u32Pad1 = GlobalVar.BytesSpliter(vidindexdata, 64 + picover, 4032);
+                    GlobalVar.fss.vidindex.stIndexHead[i].u64StreamDataHead = GlobalVar.BytesIntToInt64(GlobalVar.BytesSpliter(vidindexdata, indexOffset, 8));
+                    GlobalVar.fss.vidindex.stIndexHead[i].u64StreamDataTail = GlobalVar.BytesIntToInt64(GlobalVar.BytesSpliter(vidindexdata, 8 + indexOffset, 8));
+                    GlobalVar.fss.vidindex.stIndexHead[i].u64StreamDataMaxOffset = GlobalVar.BytesIntToInt64(GlobalVar.BytesSpliter(vidindexdata, 16 + indexOffset, 8));
+                    GlobalVar.fss.vidindex.stIndexHead[i].i32StreamDataMinOffset = GlobalVar.BytesIntToInt32(GlobalVar.BytesSpliter(vidindexdata, 24 + indexOffset, 4));
+                    GlobalVar.fss.vidindex.stIndexHead[i].i32StreamType = GlobalVar.BytesIntToInt32(GlobalVar.BytesSpliter(vidindexdata, 28 + indexOffset, 4));
+                    GlobalVar.fss.vidindex.stIndexHead[i].u32Pad0 = GlobalVar.BytesSpliter(vidindexdata, 32 + indexOffset, 16);
+                    GlobalVar.fss.vidindex.stIndexHead[i].u32StreamIndexHead = (UInt32)GlobalVar.BytesIntToInt64(GlobalVar.BytesSpliter(vidindexdata, 48 + indexOffset, 4));
+                    GlobalVar.fss.vidindex.stIndexHead[i].u32StreamIndexTail = (UInt32)GlobalVar.BytesIntToInt64(GlobalVar.BytesSpliter(vidindexdata, 52 + indexOffset, 4));
+                    GlobalVar.fss.vidindex.stIndexHead[i].nChecksum = (UInt16)GlobalVar.BytesIntToInt32(GlobalVar.BytesSpliter(vidindexdata, 56 + indexOffset, 2));
+                    GlobalVar.fss.vidindex.stIndexHead[i].u8Pad0 = GlobalVar.BytesSpliter(vidindexdata, 58 + indexOffset, 2);
+                    GlobalVar.fss.vidindex.stIndexHead[i].u32WriteCount = (UInt32)GlobalVar.BytesIntToInt64(GlobalVar.BytesSpliter(vidindexdata, 60 + indexOffset, 4));
+                    GlobalVar.fss.vidindex.stIndexHead[i].u32Pad1 = GlobalVar.BytesSpliter(vidindexdata, 64 + indexOffset, 4032);
 
-                    GlobalVar.fss.vidindex.stIndexHead[i].Value = GlobalVar.BytesSpliter(vidindexdata, picover, 64);
+                    GlobalVar.fss.vidindex.stIndexHead[i].Value = GlobalVar.BytesSpliter(vidindexdata, indexOffset, 64);
 
                     // A head is trusted only when the checksum over its first 0x38 (56) bytes
                     // matches the value stored right after them at offset 56.
@@ -178,7 +175,7 @@ namespace VideoPlayer
                     }
                     // Each head occupies 4096 bytes. Only its first 64 are parsed field by field,
                     // and the rest is kept as padding.
-                    picover = picover + 4096;
+                    indexOffset = indexOffset + 4096;
                 }
 
                 //vidRecordList排序
@@ -187,30 +184,30 @@ namespace VideoPlayer
 
                 // The picture file has the same layout as the video file and is read from its own
                 // start.
-                picover = 0;
+                indexOffset = 0;
                 // The maximum is cleared so the newest video timestamp cannot hide every picture
                 // head. max_nRecord and max_nHead are overwritten by the picture pass and end up
                 // describing pictures only.
                 unMaxTimeStamp = 0;
                 for (int i = 0; i < (long)GlobalVar.fss.rootf.u32MaxPicIndex; i++)             //填充图片索引记录
                 {
-                    GlobalVar.fss.picindex.stIndexRecord[i].u64StreamDataOffset = GlobalVar.BytesIntToInt64(GlobalVar.BytesSpliter(picindexdata, picover, 8));
-                    GlobalVar.fss.picindex.stIndexRecord[i].u32TimeStamp = (uint)GlobalVar.BytesIntToInt64(GlobalVar.BytesSpliter(picindexdata, 8 + picover, 4));
-                    GlobalVar.fss.picindex.stIndexRecord[i].i32StreamDataLength = GlobalVar.BytesIntToInt32(GlobalVar.BytesSpliter(picindexdata, 12 + picover, 4));
-                    string bit = GlobalVar.IntToBinaryString(picindexdata[16 + picover], 8);
+                    GlobalVar.fss.picindex.stIndexRecord[i].u64StreamDataOffset = GlobalVar.BytesIntToInt64(GlobalVar.BytesSpliter(picindexdata, indexOffset, 8));
+                    GlobalVar.fss.picindex.stIndexRecord[i].u32TimeStamp = (uint)GlobalVar.BytesIntToInt64(GlobalVar.BytesSpliter(picindexdata, 8 + indexOffset, 4));
+                    GlobalVar.fss.picindex.stIndexRecord[i].i32StreamDataLength = GlobalVar.BytesIntToInt32(GlobalVar.BytesSpliter(picindexdata, 12 + indexOffset, 4));
+                    string bit = GlobalVar.IntToBinaryString(picindexdata[16 + indexOffset], 8);
                     GlobalVar.fss.picindex.stIndexRecord[i].u2Status = Convert.ToByte(bit.Substring(0, 2), 2);
                     GlobalVar.fss.picindex.stIndexRecord[i].u1DataType = Convert.ToByte(bit.Substring(2, 1), 2);
                     GlobalVar.fss.picindex.stIndexRecord[i].u1IFramFlag = Convert.ToByte(bit.Substring(3, 1), 2);
                     GlobalVar.fss.picindex.stIndexRecord[i].u4Channel = Convert.ToByte(bit.Substring(4, 4), 2);
-                    GlobalVar.fss.picindex.stIndexRecord[i].u8TriggerType = picindexdata[17 + picover];
-                    GlobalVar.fss.picindex.stIndexRecord[i].u16AlarmType = (UInt16)GlobalVar.BytesIntToInt32(GlobalVar.BytesSpliter(picindexdata, 18 + picover, 2));
-                    GlobalVar.fss.picindex.stIndexRecord[i].u8Pad = GlobalVar.BytesSpliter(picindexdata, 20 + picover, 10);
-                    GlobalVar.fss.picindex.stIndexRecord[i].u16Checksum = (UInt16)GlobalVar.BytesIntToInt32(GlobalVar.BytesSpliter(picindexdata, 30 + picover, 2));
+                    GlobalVar.fss.picindex.stIndexRecord[i].u8TriggerType = picindexdata[17 + indexOffset];
+                    GlobalVar.fss.picindex.stIndexRecord[i].u16AlarmType = (UInt16)GlobalVar.BytesIntToInt32(GlobalVar.BytesSpliter(picindexdata, 18 + indexOffset, 2));
+                    GlobalVar.fss.picindex.stIndexRecord[i].u8Pad = GlobalVar.BytesSpliter(picindexdata, 20 + indexOffset, 10);
+                    GlobalVar.fss.picindex.stIndexRecord[i].u16Checksum = (UInt16)GlobalVar.BytesIntToInt32(GlobalVar.BytesSpliter(picindexdata, 30 + indexOffset, 2));
 
-                    GlobalVar.fss.picindex.stIndexRecord[i].Value = GlobalVar.BytesSpliter(picindexdata, picover, 32);
+                    GlobalVar.fss.picindex.stIndexRecord[i].Value = GlobalVar.BytesSpliter(picindexdata, indexOffset, 32);
                     GlobalVar.fss.picindex.stIndexRecord[i].dttag = GlobalVar.GetDateTime(GlobalVar.fss.picindex.stIndexRecord[i].u32TimeStamp);
 
-                    picover = picover + 32;
+                    indexOffset = indexOffset + 32;
                     if (GlobalVar.BLOCKFS_video_checkSum(GlobalVar.fss.picindex.stIndexRecord[i].Value, GlobalVar.fss.picindex.stIndexRecord[i].Value.Length - 2) == GlobalVar.fss.picindex.stIndexRecord[i].u16Checksum && GlobalVar.fss.picindex.stIndexRecord[i].i32StreamDataLength != 0)
                     {
                         GlobalVar.picRecordList.Add(GlobalVar.fss.picindex.stIndexRecord[i]);
@@ -219,20 +216,20 @@ namespace VideoPlayer
                 }
                 for (int i = 0; i < GlobalVar.fss.picindex.stIndexHead.Length; i++)            //填充图片索引头
                 {
-                    GlobalVar.fss.picindex.stIndexHead[i].u64StreamDataHead = GlobalVar.BytesIntToInt64(GlobalVar.BytesSpliter(picindexdata, picover, 8));
-                    GlobalVar.fss.picindex.stIndexHead[i].u64StreamDataTail = GlobalVar.BytesIntToInt64(GlobalVar.BytesSpliter(picindexdata, 8 + picover, 8));
-                    GlobalVar.fss.picindex.stIndexHead[i].u64StreamDataMaxOffset = GlobalVar.BytesIntToInt64(GlobalVar.BytesSpliter(picindexdata, 16 + picover, 8));
-                    GlobalVar.fss.picindex.stIndexHead[i].i32StreamDataMinOffset = GlobalVar.BytesIntToInt32(GlobalVar.BytesSpliter(picindexdata, 24 + picover, 4));
-                    GlobalVar.fss.picindex.stIndexHead[i].i32StreamType = GlobalVar.BytesIntToInt32(GlobalVar.BytesSpliter(picindexdata, 28 + picover, 4));
-                    GlobalVar.fss.picindex.stIndexHead[i].u32Pad0 = GlobalVar.BytesSpliter(picindexdata, 32 + picover, 16);
-                    GlobalVar.fss.picindex.stIndexHead[i].u32StreamIndexHead = (UInt32)GlobalVar.BytesIntToInt64(GlobalVar.BytesSpliter(picindexdata, 48 + picover, 4));
-                    GlobalVar.fss.picindex.stIndexHead[i].u32StreamIndexTail = (UInt32)GlobalVar.BytesIntToInt64(GlobalVar.BytesSpliter(picindexdata, 52 + picover, 4));
-                    GlobalVar.fss.picindex.stIndexHead[i].nChecksum = (UInt16)GlobalVar.BytesIntToInt32(GlobalVar.BytesSpliter(picindexdata, 56 + picover, 2));
-                    GlobalVar.fss.picindex.stIndexHead[i].u8Pad0 = GlobalVar.BytesSpliter(picindexdata, 58 + picover, 2);
-                    GlobalVar.fss.picindex.stIndexHead[i].u32WriteCount = (UInt32)GlobalVar.BytesIntToInt64(GlobalVar.BytesSpliter(picindexdata, 60 + picover, 4));
-                    GlobalVar.fss.picindex.stIndexHead[i].u32Pad1 = GlobalVar.BytesSpliter(picindexdata, 64 + picover, 4032);
+                    GlobalVar.fss.picindex.stIndexHead[i].u64StreamDataHead = GlobalVar.BytesIntToInt64(GlobalVar.BytesSpliter(picindexdata, indexOffset, 8));
+                    GlobalVar.fss.picindex.stIndexHead[i].u64StreamDataTail = GlobalVar.BytesIntToInt64(GlobalVar.BytesSpliter(picindexdata, 8 + indexOffset, 8));
+                    GlobalVar.fss.picindex.stIndexHead[i].u64StreamDataMaxOffset = GlobalVar.BytesIntToInt64(GlobalVar.BytesSpliter(picindexdata, 16 + indexOffset, 8));
+                    GlobalVar.fss.picindex.stIndexHead[i].i32StreamDataMinOffset = GlobalVar.BytesIntToInt32(GlobalVar.BytesSpliter(picindexdata, 24 + indexOffset, 4));
+                    GlobalVar.fss.picindex.stIndexHead[i].i32StreamType = GlobalVar.BytesIntToInt32(GlobalVar.BytesSpliter(picindexdata, 28 + indexOffset, 4));
+                    GlobalVar.fss.picindex.stIndexHead[i].u32Pad0 = GlobalVar.BytesSpliter(picindexdata, 32 + indexOffset, 16);
+                    GlobalVar.fss.picindex.stIndexHead[i].u32StreamIndexHead = (UInt32)GlobalVar.BytesIntToInt64(GlobalVar.BytesSpliter(picindexdata, 48 + indexOffset, 4));
+                    GlobalVar.fss.picindex.stIndexHead[i].u32StreamIndexTail = (UInt32)GlobalVar.BytesIntToInt64(GlobalVar.BytesSpliter(picindexdata, 52 + indexOffset, 4));
+                    GlobalVar.fss.picindex.stIndexHead[i].nChecksum = (UInt16)GlobalVar.BytesIntToInt32(GlobalVar.BytesSpliter(picindexdata, 56 + indexOffset, 2));
+                    GlobalVar.fss.picindex.stIndexHead[i].u8Pad0 = GlobalVar.BytesSpliter(picindexdata, 58 + indexOffset, 2);
+                    GlobalVar.fss.picindex.stIndexHead[i].u32WriteCount = (UInt32)GlobalVar.BytesIntToInt64(GlobalVar.BytesSpliter(picindexdata, 60 + indexOffset, 4));
+                    GlobalVar.fss.picindex.stIndexHead[i].u32Pad1 = GlobalVar.BytesSpliter(picindexdata, 64 + indexOffset, 4032);
 
-                    GlobalVar.fss.picindex.stIndexHead[i].Value = GlobalVar.BytesSpliter(picindexdata, picover, 64);
+                    GlobalVar.fss.picindex.stIndexHead[i].Value = GlobalVar.BytesSpliter(picindexdata, indexOffset, 64);
 
                     if (GlobalVar.BLOCKFS_video_checkSum(GlobalVar.fss.picindex.stIndexHead[i].Value, 0x38) == GlobalVar.fss.picindex.stIndexHead[i].nChecksum)
                     {
@@ -258,7 +255,7 @@ namespace VideoPlayer
                             }
                         }
                     }
-                    picover = picover + 4096;
+                    indexOffset = indexOffset + 4096;
                 }//获取当前图片索引记录
             }
             catch (Exception e)
