@@ -13,7 +13,7 @@ namespace VideoPlayer
     /// </summary>
     public partial class ConverterForm : Form
     {
-        const int simplefilelength = 128 * 1024 * 1024;
+        const int blockFileLength = 128 * 1024 * 1024;
         VideoDecode vidAnalysis = new VideoDecode();
 
         public ConverterForm(MenuForm menu)
@@ -118,10 +118,10 @@ namespace VideoPlayer
         /// </summary>
         private byte[] ReadRecord(stGxxbfs_Index_record record)
         {
-            int fileIndex = (int)(record.u64StreamDataOffset / simplefilelength) + GlobalVar.fss.rootf.i32VidDatStartBlockID;
-            int offset = (int)(record.u64StreamDataOffset % simplefilelength);
+            int fileIndex = (int)(record.u64StreamDataOffset / blockFileLength) + GlobalVar.fss.rootf.i32VidDatStartBlockID;
+            int offset = (int)(record.u64StreamDataOffset % blockFileLength);
             byte[] data = new byte[record.i32StreamDataLength];
-            int first = Math.Min(data.Length, simplefilelength - offset);
+            int first = Math.Min(data.Length, blockFileLength - offset);
             using (FileStream fs = new FileStream(GlobalVar.videoFileUrl_h + fileIndex.ToString("D6"), FileMode.Open, FileAccess.Read))
             {
                 fs.Position = offset;

@@ -26,7 +26,7 @@ namespace VideoPlayer
         /// Recordings are stored in numbered block files of 128 MiB (134,217,728 bytes), so a
         /// stream offset splits into a file number and an offset within that file.
         /// </summary>
-        const int simplefilelength = 128 * 1024 * 1024;
+        const int blockFileLength = 128 * 1024 * 1024;
         byte[] imageBindata = new byte[1024];
         byte[] videoBindata = new byte[1024];
         private byte[] videoData;
@@ -785,8 +785,8 @@ namespace VideoPlayer
                         gxrd = GlobalVar.picRecordList[i];
                         // Photos use the same 128 MiB block scheme, counted from the picture start
                         // block instead of the video one.
-                        fileIndex = (int)(gxrd.u64StreamDataOffset / (simplefilelength)) + GlobalVar.fss.rootf.i32PicDatStartBlockID;
-                        cur_file_offset = (int)((gxrd.u64StreamDataOffset) % simplefilelength);
+                        fileIndex = (int)(gxrd.u64StreamDataOffset / (blockFileLength)) + GlobalVar.fss.rootf.i32PicDatStartBlockID;
+                        cur_file_offset = (int)((gxrd.u64StreamDataOffset) % blockFileLength);
                         //根据文件编号获取文件路径
                         GlobalVar.imageFileUrl = GlobalVar.imageFileUrl_h + fileIndex.ToString("D6");
                         if (GlobalVar.imageFileUrl != GlobalVar.imageFileUrl_tmp)
@@ -1054,8 +1054,8 @@ namespace VideoPlayer
                     // Offset 300,000,000 gives 300,000,000 / 134,217,728 = 2, so the file is two
                     // blocks after the video start block, at offset 300,000,000 - 268,435,456 =
                     // 31,564,544 inside it.
-                    fileIndex = (int)(todaylist[_IFHasVideo].u64StreamDataOffset / (simplefilelength)) + GlobalVar.fss.rootf.i32VidDatStartBlockID;
-                    cur_file_offset = (int)((todaylist[_IFHasVideo].u64StreamDataOffset) % simplefilelength);
+                    fileIndex = (int)(todaylist[_IFHasVideo].u64StreamDataOffset / (blockFileLength)) + GlobalVar.fss.rootf.i32VidDatStartBlockID;
+                    cur_file_offset = (int)((todaylist[_IFHasVideo].u64StreamDataOffset) % blockFileLength);
 
                     //根据文件编号获取文件路径
                     GlobalVar.videoFileUrl = GlobalVar.videoFileUrl_h + fileIndex.ToString("D6");
@@ -1066,7 +1066,7 @@ namespace VideoPlayer
                         // A record may run past the end of its 128 MiB file. Then the first part
                         // comes from this file up to its end and the rest from the next numbered
                         // file, starting at position 0.
-                        if ((cur_file_offset + todaylist[_IFHasVideo].i32StreamDataLength) <= simplefilelength)
+                        if ((cur_file_offset + todaylist[_IFHasVideo].i32StreamDataLength) <= blockFileLength)
                         {
                             fs.Read(videoData, 0, todaylist[_IFHasVideo].i32StreamDataLength);
                         }
@@ -1074,12 +1074,12 @@ namespace VideoPlayer
                         {
                             // Offset 134,217,000 with length 2,000 reads 728 bytes here, then
                             // 1,272 bytes from the next file into videoData starting at index 728.
-                            fs.Read(videoData, 0, (simplefilelength - cur_file_offset));
+                            fs.Read(videoData, 0, (blockFileLength - cur_file_offset));
                             fs.Close();
                             GlobalVar.videoFileUrl = GlobalVar.videoFileUrl_h + (fileIndex + 1).ToString("D6");
                             fs = new FileStream(GlobalVar.videoFileUrl, System.IO.FileMode.Open);
                             fs.Position = 0;
-                            fs.Read(videoData, (simplefilelength - cur_file_offset), (todaylist[_IFHasVideo].i32StreamDataLength - (simplefilelength - cur_file_offset)));
+                            fs.Read(videoData, (blockFileLength - cur_file_offset), (todaylist[_IFHasVideo].i32StreamDataLength - (blockFileLength - cur_file_offset)));
                         }
                     }
                     catch (Exception eex)
@@ -1367,8 +1367,8 @@ namespace VideoPlayer
                     {
                         break;
                     }
-                    fileIndex = (int)(todaylist[index + k].u64StreamDataOffset / simplefilelength) + GlobalVar.fss.rootf.i32VidDatStartBlockID;
-                    cur_file_offset = (int)(todaylist[index + k].u64StreamDataOffset % simplefilelength);
+                    fileIndex = (int)(todaylist[index + k].u64StreamDataOffset / blockFileLength) + GlobalVar.fss.rootf.i32VidDatStartBlockID;
+                    cur_file_offset = (int)(todaylist[index + k].u64StreamDataOffset % blockFileLength);
                     //根据文件编号获取文件路径
                     GlobalVar.videoFileUrl = GlobalVar.videoFileUrl_h + fileIndex.ToString("D6");
                     byte[] videoData = new byte[todaylist[index + k].i32StreamDataLength];
@@ -1386,20 +1386,20 @@ namespace VideoPlayer
                         fs = new FileStream(GlobalVar.videoFileUrl, System.IO.FileMode.Open);
                         fs.Position = cur_file_offset;
                     }
-                    if ((cur_file_offset + todaylist[index + k].i32StreamDataLength) <= simplefilelength)
+                    if ((cur_file_offset + todaylist[index + k].i32StreamDataLength) <= blockFileLength)
                     {
                         fs.Read(videoData, 0, todaylist[index + k].i32StreamDataLength);
                     }
                     else
                     {
-                        fs.Read(videoData, 0, (simplefilelength - cur_file_offset));
+                        fs.Read(videoData, 0, (blockFileLength - cur_file_offset));
                         fs.Close();
                         GlobalVar.videoFileUrl = GlobalVar.videoFileUrl_h + (fileIndex + 1).ToString("D6");
                         fs = new FileStream(GlobalVar.videoFileUrl, System.IO.FileMode.Open);
                         fs.Position = 0;
                         // After a split read, fs stays open on the following file, so later
                         // records that start there continue from this position.
-                        fs.Read(videoData, (simplefilelength - cur_file_offset), (todaylist[index + k].i32StreamDataLength - (simplefilelength - cur_file_offset)));
+                        fs.Read(videoData, (blockFileLength - cur_file_offset), (todaylist[index + k].i32StreamDataLength - (blockFileLength - cur_file_offset)));
                     }
                     dts.Add(videoData);
                 }

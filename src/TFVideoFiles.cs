@@ -14,7 +14,7 @@ namespace VideoPlayer
         private int max_nRecord = 0;           //记录当前最近一次系统图片写入位置
 
         private int fileIndex;
-        private const int simplefilelength = 134217728;
+        private const int blockFileLength = 134217728;
         private int cur_file_offset;
         private byte[] videoData;
         private int indexx;
