@@ -53,7 +53,7 @@ namespace VideoPlayer
             this.panelVideoback = new System.Windows.Forms.Panel();
             this.tabcView = new System.Windows.Forms.TabControl();
             this.tapVideoView = new System.Windows.Forms.TabPage();
-            this.imgphum = new System.Windows.Forms.PictureBox();
+            this.imgthum = new System.Windows.Forms.PictureBox();
             this.lb_dtime = new System.Windows.Forms.Label();
             this.pcb_datev = new System.Windows.Forms.PictureBox();
             this.tapPicView = new System.Windows.Forms.TabPage();
@@ -74,7 +74,7 @@ namespace VideoPlayer
             this.panelVideoback.SuspendLayout();
             this.tabcView.SuspendLayout();
             this.tapVideoView.SuspendLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.imgphum)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.imgthum)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.pcb_datev)).BeginInit();
             this.tapPicView.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.imgbpic)).BeginInit();
@@ -505,7 +505,7 @@ namespace VideoPlayer
             this.tapVideoView.AutoScroll = true;
             this.tapVideoView.BackColor = System.Drawing.SystemColors.ControlDark;
             this.tapVideoView.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-            this.tapVideoView.Controls.Add(this.imgphum);
+            this.tapVideoView.Controls.Add(this.imgthum);
             this.tapVideoView.Controls.Add(this.lb_dtime);
             this.tapVideoView.Controls.Add(this.pcb_datev);
             this.tapVideoView.Location = new System.Drawing.Point(4, 22);
@@ -515,14 +515,14 @@ namespace VideoPlayer
             this.tapVideoView.TabIndex = 0;
             this.tapVideoView.Text = "Videos View";
             // 
-            // imgphum
+            // imgthum
             // 
-            this.imgphum.Location = new System.Drawing.Point(431, 6);
-            this.imgphum.Name = "imgphum";
-            this.imgphum.Size = new System.Drawing.Size(440, 248);
-            this.imgphum.SizeMode = System.Windows.Forms.PictureBoxSizeMode.StretchImage;
-            this.imgphum.TabIndex = 3;
-            this.imgphum.TabStop = false;
+            this.imgthum.Location = new System.Drawing.Point(431, 6);
+            this.imgthum.Name = "imgthum";
+            this.imgthum.Size = new System.Drawing.Size(440, 248);
+            this.imgthum.SizeMode = System.Windows.Forms.PictureBoxSizeMode.StretchImage;
+            this.imgthum.TabIndex = 3;
+            this.imgthum.TabStop = false;
             // 
             // lb_dtime
             // 
@@ -646,7 +646,7 @@ namespace VideoPlayer
             this.tabcView.ResumeLayout(false);
             this.tapVideoView.ResumeLayout(false);
             this.tapVideoView.PerformLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.imgphum)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.imgthum)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.pcb_datev)).EndInit();
             this.tapPicView.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.imgbpic)).EndInit();
@@ -697,7 +697,7 @@ namespace VideoPlayer
         private DMSkin.Controls.DMLabel lb_Convert;
         private DMSkin.Controls.DMLabel lb_reload;
         private System.Windows.Forms.PictureBox imgbpic;
-        private System.Windows.Forms.PictureBox imgphum;
+        private System.Windows.Forms.PictureBox imgthum;
         private System.Windows.Forms.ToolTip toolTip1;
         private DMSkin.Controls.DMLabel lb_splayer;
     }

@@ -45,7 +45,6 @@ namespace VideoPlayer
         private double totalsecs;
         public delegate void StartPlayVideoEventHandler(List<VideoFrame> secframelist, byte[] audiodata);
         public event StartPlayVideoEventHandler playEvent;
-        private FileStream fileStreamNULL = null;
 
         [DllImport("Kernel32.dll", EntryPoint = "Wow64DisableWow64FsRedirection", CharSet = CharSet.Auto, SetLastError = true)]
         public static extern bool Wow64DisableWow64FsRedirection(ref IntPtr ptr);
@@ -438,7 +437,7 @@ namespace VideoPlayer
             double width_minutes = width_hour / 6.0;
 
             Pen pen = new Pen(Color.DimGray, 2);
-            Font times18 = new Font("Calibri", 12F, FontStyle.Bold);
+            Font timeFont = new Font("Calibri", 12F, FontStyle.Bold);
             Brush brush = new SolidBrush(Color.White);
 
             int nminutes = 10;
@@ -465,13 +464,13 @@ namespace VideoPlayer
 
                 if (i == 0)
                 {
-                    g.DrawString(i.ToString("d2"), times18, brush, 0, 12);
+                    g.DrawString(i.ToString("d2"), timeFont, brush, 0, 12);
                 }
                 else
                 {
                     // Labels are moved 10 px left so they sit roughly centred on the tick. The 00
                     // label stays at x = 0 so it is not clipped.
-                    g.DrawString(i.ToString("d2"), times18, brush, (int)(i * width_hour) - 10, 12);
+                    g.DrawString(i.ToString("d2"), timeFont, brush, (int)(i * width_hour) - 10, 12);
                 }
 
             }
@@ -489,11 +488,11 @@ namespace VideoPlayer
             double width_second = bmp.Width / ts.TotalSeconds;
 
             Pen pen = new Pen(Color.DimGray, 2);
-            Font seconds18 = new Font("Calibri", 10F, FontStyle.Bold);
-            Font times18 = new Font("Calibri", 12F, FontStyle.Bold);
+            Font minuteFont = new Font("Calibri", 10F, FontStyle.Bold);
+            Font timeFont = new Font("Calibri", 12F, FontStyle.Bold);
             Brush brush = new SolidBrush(Color.White);
 
-            int _fiveminutelinelength = 10;
+            int _ticklength = 10;
             TimeSpan _dtevery = new TimeSpan(0);
             TimeSpan _dtonesecond = new TimeSpan(1 * TimeSpan.TicksPerSecond);
             // Spans over three hours get ticks only on ten-minute boundaries. Shorter spans get a
@@ -502,23 +501,23 @@ namespace VideoPlayer
             {
                 for (int i = 0; i < ts.TotalSeconds; i++)
                 {
-                    _fiveminutelinelength = IFHoursInteger(dtstart + _dtevery);
+                    _ticklength = GetTickLength(dtstart + _dtevery);
                     if ((dtstart + _dtevery).Minute % 10 == 0)
                     {
                         if ((dtstart + _dtevery).Second == 0)
                         {
-                            g.DrawLine(pen, new Point((int)((i) * width_second), 0), new Point((int)((i) * width_second), _fiveminutelinelength));
-                            // Tick lengths 10 and 8 come from IFHoursInteger and mean full and
+                            g.DrawLine(pen, new Point((int)((i) * width_second), 0), new Point((int)((i) * width_second), _ticklength));
+                            // Tick lengths 10 and 8 come from GetTickLength and mean full and
                             // half hours. Only those ticks get an HH:mm label.
-                            if (_fiveminutelinelength == 10 || _fiveminutelinelength == 8)
+                            if (_ticklength == 10 || _ticklength == 8)
                             {
                                 if (i == 0)
                                 {
-                                    g.DrawString((dtstart + _dtevery).ToString("HH:mm"), times18, brush, 0, 12);
+                                    g.DrawString((dtstart + _dtevery).ToString("HH:mm"), timeFont, brush, 0, 12);
                                 }
                                 else
                                 {
-                                    g.DrawString((dtstart + _dtevery).ToString("HH:mm"), times18, brush, (int)((i) * width_second - 20), 12);
+                                    g.DrawString((dtstart + _dtevery).ToString("HH:mm"), timeFont, brush, (int)((i) * width_second - 20), 12);
                                 }
                             }
                         }
@@ -530,34 +529,34 @@ namespace VideoPlayer
             {
                 for (int i = 0; i < ts.TotalSeconds; i++)
                 {
-                    _fiveminutelinelength = IFHoursInteger(dtstart + _dtevery);
+                    _ticklength = GetTickLength(dtstart + _dtevery);
                     if ((dtstart + _dtevery).Second == 0)
                     {
-                        g.DrawLine(pen, new Point((int)((i) * width_second), 0), new Point((int)((i) * width_second), _fiveminutelinelength));
-                        if(_fiveminutelinelength == 10 || _fiveminutelinelength == 8)
+                        g.DrawLine(pen, new Point((int)((i) * width_second), 0), new Point((int)((i) * width_second), _ticklength));
+                        if(_ticklength == 10 || _ticklength == 8)
                         {
                             if (i == 0)
                             {
-                                g.DrawString((dtstart + _dtevery).ToString("HH:mm"), times18, brush, 0, 12);
+                                g.DrawString((dtstart + _dtevery).ToString("HH:mm"), timeFont, brush, 0, 12);
                             }
                             else
                             {
-                                g.DrawString((dtstart + _dtevery).ToString("HH:mm"), times18, brush, (int)((i ) * width_second - 20), 12);
+                                g.DrawString((dtstart + _dtevery).ToString("HH:mm"), timeFont, brush, (int)((i ) * width_second - 20), 12);
                             }
 
                         }
                         
                         // Minute numbers are added on plain minute ticks only when the span is 80
                         // minutes or less, where ticks are far enough apart.
-                        if (_fiveminutelinelength == 5 && ts.TotalMinutes <= (80))
+                        if (_ticklength == 5 && ts.TotalMinutes <= (80))
                         {
                             if(i == 0)
                             {
-                                g.DrawString((dtstart + _dtevery).Minute.ToString("d2"), seconds18, brush, 0,5);
+                                g.DrawString((dtstart + _dtevery).Minute.ToString("d2"), minuteFont, brush, 0,5);
                             }
                             else
                             {
-                                g.DrawString((dtstart + _dtevery).Minute.ToString("d2"), seconds18, brush, (int)((i) * width_second - 8), 5);
+                                g.DrawString((dtstart + _dtevery).Minute.ToString("d2"), minuteFont, brush, (int)((i) * width_second - 8), 5);
                             }
                         }
                     }
@@ -570,7 +569,7 @@ namespace VideoPlayer
         /// Returns the tick length in pixels for a time: 10 on the hour, 8 on the half hour, 5
         /// otherwise. The drawing code also uses these values to decide labels.
         /// </summary>
-        private int IFHoursInteger(DateTime dt)
+        private int GetTickLength(DateTime dt)
         {
             if (dt.Minute == 0)
             {
@@ -749,8 +748,6 @@ namespace VideoPlayer
             if (e.Button == MouseButtons.Left)
             {
                 Point ptLocation = new Point(e.X, e.Y);
-                int xLocation = e.X;            // X项坐标  
-                int yLocation = e.Y;            // Y项坐标  
                 TreeNode tn = treeViewPics.GetNodeAt(ptLocation);
                 if (tn != null)
                 {
@@ -1029,7 +1026,7 @@ namespace VideoPlayer
                     }
                     _timespanday = GlobalVar.ConvertDateTimeInt(dttodaystart);
                     int index = _timespanday + i;
-                    int _IFHasVideo = -1;
+                    int _recordIndex = -1;
                     for (int j = 0; j < todaylist.Count; j++)
                     {
                         // A thumbnail needs a record at exactly the clicked second. At full-day
@@ -1039,23 +1036,23 @@ namespace VideoPlayer
                         {
                             DateTime gettime = GlobalVar.GetDateTime(todaylist[j].u32TimeStamp);
                             this.lb_dtime.Text = "DateTime:" + gettime.ToString("yyyy-MM-dd HH:mm:ss");
-                            _IFHasVideo = j;
+                            _recordIndex = j;
                             break;
                         }
                     }
-                    if (_IFHasVideo == -1)
+                    if (_recordIndex == -1)
                     {
                         GlobalVar.IsMouseUpDoing = false;
                         return;
                     }
 
-                    byte[] videoData = new byte[todaylist[_IFHasVideo].i32StreamDataLength];
+                    byte[] videoData = new byte[todaylist[_recordIndex].i32StreamDataLength];
 
                     // Offset 300,000,000 gives 300,000,000 / 134,217,728 = 2, so the file is two
                     // blocks after the video start block, at offset 300,000,000 - 268,435,456 =
                     // 31,564,544 inside it.
-                    fileIndex = (int)(todaylist[_IFHasVideo].u64StreamDataOffset / (blockFileLength)) + GlobalVar.fss.rootf.i32VidDatStartBlockID;
-                    cur_file_offset = (int)((todaylist[_IFHasVideo].u64StreamDataOffset) % blockFileLength);
+                    fileIndex = (int)(todaylist[_recordIndex].u64StreamDataOffset / (blockFileLength)) + GlobalVar.fss.rootf.i32VidDatStartBlockID;
+                    cur_file_offset = (int)((todaylist[_recordIndex].u64StreamDataOffset) % blockFileLength);
 
                     //根据文件编号获取文件路径
                     GlobalVar.videoFileUrl = GlobalVar.videoFileUrl_h + fileIndex.ToString("D6");
@@ -1066,9 +1063,9 @@ namespace VideoPlayer
                         // A record may run past the end of its 128 MiB file. Then the first part
                         // comes from this file up to its end and the rest from the next numbered
                         // file, starting at position 0.
-                        if ((cur_file_offset + todaylist[_IFHasVideo].i32StreamDataLength) <= blockFileLength)
+                        if ((cur_file_offset + todaylist[_recordIndex].i32StreamDataLength) <= blockFileLength)
                         {
-                            fs.Read(videoData, 0, todaylist[_IFHasVideo].i32StreamDataLength);
+                            fs.Read(videoData, 0, todaylist[_recordIndex].i32StreamDataLength);
                         }
                         else
                         {
@@ -1079,7 +1076,7 @@ namespace VideoPlayer
                             GlobalVar.videoFileUrl = GlobalVar.videoFileUrl_h + (fileIndex + 1).ToString("D6");
                             fs = new FileStream(GlobalVar.videoFileUrl, System.IO.FileMode.Open);
                             fs.Position = 0;
-                            fs.Read(videoData, (blockFileLength - cur_file_offset), (todaylist[_IFHasVideo].i32StreamDataLength - (blockFileLength - cur_file_offset)));
+                            fs.Read(videoData, (blockFileLength - cur_file_offset), (todaylist[_recordIndex].i32StreamDataLength - (blockFileLength - cur_file_offset)));
                         }
                     }
                     catch (Exception eex)
@@ -1094,13 +1091,13 @@ namespace VideoPlayer
 
                     }
 
-                    if (_IFHasVideo != -1)
+                    if (_recordIndex != -1)
                     {
-                        List<VideoFrame> seconceframelist = new List<VideoFrame>();
-                        vidAnalysis.ReadFrame(videoData, ref seconceframelist);
-                        while (seconceframelist[0].frameType != 1)  //去除前面不为I帧的编码数据
+                        List<VideoFrame> secframelist = new List<VideoFrame>();
+                        vidAnalysis.ReadFrame(videoData, ref secframelist);
+                        while (secframelist[0].frameType != 1)  //去除前面不为I帧的编码数据
                         {
-                            seconceframelist.Remove(seconceframelist[0]);
+                            secframelist.Remove(secframelist[0]);
                         }
                         // The decoder type is read again from the INI setting on each click, so a
                         // change takes effect without a restart.
@@ -1109,9 +1106,9 @@ namespace VideoPlayer
                         {
                             player.InitFFmpeg();
                         }
-                        if (player.isInitOk == true && seconceframelist.Count > 0)
+                        if (player.isInitOk == true && secframelist.Count > 0)
                         {
-                            imgphum.Image = player.GetThumbnail(seconceframelist[0]);
+                            imgthum.Image = player.GetThumbnail(secframelist[0]);
                         }
                     }
                 }
@@ -1308,7 +1305,7 @@ namespace VideoPlayer
                 int _timespanday = GlobalVar.ConvertDateTimeInt(dttodaystart);
                 int index = _timespanday + i;
 
-                int _IFHasVideo = -1;
+                int _recordIndex = -1;
                 for (int j = 0; j < todaylist.Count; j++)
                 {
                     // Unlike the single-click preview, playback starts at the first record at or
@@ -1318,17 +1315,17 @@ namespace VideoPlayer
                     {
                         DateTime gettime = GlobalVar.GetDateTime(todaylist[j].u32TimeStamp);
                         this.lb_dtime.Text = "DateTime:" + gettime.ToString("yyyy-MM-dd HH:mm:ss");
-                        _IFHasVideo = j;
+                        _recordIndex = j;
                         GlobalVar.log.log("找到点击的时间：" + gettime.ToString("yyyy-MM-dd HH:mm:ss"));
                         break;
                     }
                 }
 
-                if (_IFHasVideo != -1)
+                if (_recordIndex != -1)
                 {
                     Thread t = new Thread(GetPlayData);         //开启解析视频解析线程
                     t.IsBackground = true;
-                    t.Start(_IFHasVideo);
+                    t.Start(_recordIndex);
                 }
                 else
                 {
@@ -1349,13 +1346,13 @@ namespace VideoPlayer
         /// <summary>
         /// 获取要播放的视频
         /// </summary>
-        /// <param name="inde"></param>
-        private void GetPlayData(object inde)
+        /// <param name="recordIndex"></param>
+        private void GetPlayData(object recordIndex)
         {
-            FileStream fs = fileStreamNULL;
+            FileStream fs = null;
             try
             {
-                int index = Convert.ToInt32(inde);
+                int index = Convert.ToInt32(recordIndex);
                 List<byte[]> dts = new List<byte[]>();
                 GlobalVar.log.log("开始解析索引");
                 // Reads at most 180 consecutive index records from the clicked one onward. The log

@@ -96,7 +96,7 @@ namespace VideoPlayer.Tests
             {
                 TestCard.Call(w.Day(1), "OnDoubleClick", EventArgs.Empty);
                 w.Zoom(Day.AddHours(9).AddMinutes(55), Day.AddHours(10).AddMinutes(10));
-                PictureBox thumbnail = w.Field<PictureBox>("imgphum");
+                PictureBox thumbnail = w.Field<PictureBox>("imgthum");
 
                 w.Drag(w.X(TestCard.ClipStart.AddSeconds(40)), w.X(TestCard.ClipStart.AddSeconds(40)));
                 Assert.Null(thumbnail.Image);
