@@ -47,14 +47,14 @@ namespace VideoPlayer
         [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Reliability", "CA2001:AvoidCallingProblematicMethods", MessageId = "System.Runtime.InteropServices.Marshal.AllocHGlobal(System.Int32)")]
         public static IntPtr mallocIntPtr(string strData)
         {
-            byte[] piDataAyy = Encoding.Default.GetBytes(strData);
-            IntPtr pIntPtr = Marshal.AllocHGlobal(piDataAyy.Length + 1);
-            byte[] piLengthAyy = new byte[piDataAyy.Length + 1];
+            byte[] bytesData = Encoding.Default.GetBytes(strData);
+            IntPtr pIntPtr = Marshal.AllocHGlobal(bytesData.Length + 1);
+            byte[] zeroBytes = new byte[bytesData.Length + 1];
 
             // The zero buffer fills the block, one byte longer than the data, so the last byte
             // stays as the terminating null.
-            Marshal.Copy(piLengthAyy, 0, pIntPtr, piLengthAyy.Length);
-            Marshal.Copy(piDataAyy, 0, pIntPtr, piDataAyy.Length);
+            Marshal.Copy(zeroBytes, 0, pIntPtr, zeroBytes.Length);
+            Marshal.Copy(bytesData, 0, pIntPtr, bytesData.Length);
             return pIntPtr;
         }
         [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Reliability", "CA2001:AvoidCallingProblematicMethods", MessageId = "System.Runtime.InteropServices.Marshal.AllocHGlobal(System.Int32)")]
@@ -62,9 +62,9 @@ namespace VideoPlayer
         {
             // The caller owns the returned block and must free it with Marshal.FreeHGlobal.
             IntPtr pIntPtr = Marshal.AllocHGlobal(bytesData.Length);
-            byte[] piLengthAyy = new byte[bytesData.Length];
+            byte[] zeroBytes = new byte[bytesData.Length];
 
-            Marshal.Copy(piLengthAyy, 0, pIntPtr, piLengthAyy.Length);
+            Marshal.Copy(zeroBytes, 0, pIntPtr, zeroBytes.Length);
             Marshal.Copy(bytesData, 0, pIntPtr, bytesData.Length);
 
             bytesData = null;
@@ -74,7 +74,7 @@ namespace VideoPlayer
         /// <summary>
         /// 快速排序,list: 需要排序的列表
         /// </summary>
-        public static void QuickSort(ref List<VideoPlayer.stGxxbfs_Index_record> list, int left, int right)
+        public static void QuickSort(ref List<stGxxbfs_Index_record> list, int left, int right)
         {
             //当list为空或者唯一元素的时候，不需要排序。直接返回。
             if (list == null | list.Count < 2)
@@ -88,7 +88,7 @@ namespace VideoPlayer
 
             // Middle element by index; the two inner scans stop at it or at an equal offset, so
             // neither i nor j can run past the range.
-            var pivot = list[(int)((left + right) / 2)];
+            var pivot = list[(left + right) / 2];
             while (i <= j)
             {
                 // Sorts ascending by u64StreamDataOffset only; records with equal offsets may end
