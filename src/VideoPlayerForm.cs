@@ -549,7 +549,7 @@ namespace VideoPlayer
             // Buttons are placed around half the form width. For example, width 1280 puts play at
             // 644, previous 560, slower 600, faster 680 and next 720. It is called again after
             // every size change.
-            int panelCenter = (int)(this.Width / 2);
+            int panelCenter = this.Width / 2;
             lb_play.Location = new Point(panelCenter + 4, 23);
             lb_previous.Location = new Point(panelCenter - 80, 23);
             lb_slower.Location = new Point(panelCenter - 40, 23);
@@ -688,7 +688,7 @@ namespace VideoPlayer
             // Position is cureframeNo / (Totalframes − 5) of the bar maximum. For example, frame
             // 500 of 1005 sits at half. With 5 frames the double division yields Infinity or NaN
             // instead of throwing.
-            playerPgb_time.DM_Value = (double)((double)cureframeNo / Convert.ToDouble(Totalframes - 5)) * (double)playerPgb_time.MaxDM_Value;
+            playerPgb_time.DM_Value = cureframeNo / Convert.ToDouble(Totalframes - 5) * playerPgb_time.MaxDM_Value;
             // Rounds up: frame 31 at 30 fps shows 2 seconds.
             lb_time.Text = SecToStrHMS((int)Math.Ceiling((double)cureframeNo / frameRate)) + " / " + totalDur;//显示播放时间
             // At the 200 ms timer interval the speed label stays visible for about 32 ticks,
@@ -861,10 +861,9 @@ namespace VideoPlayer
         }
         private void pgb_vol_MouseMove(object sender, MouseEventArgs e)
         {
-            int unit = 1;
             if (IsMouseDown)
             {
-                volume = (int)pgb_vol.DM_Value * unit;
+                volume = (int)pgb_vol.DM_Value;
                 // Same mapping as at load: for example, 25 gives 16383, so "3FFF" becomes
                 // "3FFF3FFF", which goes to SetVolume.
                 long Volume = (int)(65535 * (volume / 100.0));
@@ -1140,7 +1139,6 @@ namespace VideoPlayer
 
                 // audiopos follows the click's x share of the bar. The frame comes from the bar's
                 // DM_Value in seconds, for example 10 s at 25 fps gives frame 250.
-                double ptvalue = 1.0 * Totalframes * (valueLen) / BarLen;
                 audiopos = (int)(audioData.Length * (1.0 * valueLen) / BarLen);
                 refCurSecond = playerPgb_time.DM_Value;
                 refCurFrameNo = refCurSecond * frameRate;
@@ -1151,7 +1149,6 @@ namespace VideoPlayer
                 // Read by the video thread, which moves on to the next type-1 frame before
                 // decoding.
                 UserManulMoveFlag = true;
-                valueLen = 0;
                 fpstmp = cureframeNo;
             }
         }
