@@ -23,7 +23,7 @@ namespace VideoPlayer
 
             // Checked before the instance test, in the startup folder, where it is also started
             // from, whatever the working directory.
-            bool result2 = System.IO.File.Exists(Application.StartupPath + "\\ZMInternalUpdate.exe");
+            bool updaterExists = System.IO.File.Exists(Application.StartupPath + "\\ZMInternalUpdate.exe");
 
             if (AppInstance() == false)
             {
@@ -37,7 +37,7 @@ namespace VideoPlayer
                 }
                 else
                 {
-                    if (result2 == true)
+                    if (updaterExists == true)
                     {
                         // ZMUID and the fixed second argument are passed through unchanged;
                         // returning here ends Main before any form is created.
@@ -69,8 +69,7 @@ namespace VideoPlayer
         public static bool AppInstance()
         {
             Process[] myProcesses = Process.GetProcessesByName(Process.GetCurrentProcess().ProcessName);
-            int Counter = myProcesses.Length;
-            if (Counter <= 1)
+            if (myProcesses.Length <= 1)
             {
                 return false;
             }
