@@ -31,17 +31,14 @@ namespace VideoPlayer
         #endregion
         public static string GetValue(string key)
         {
-
-            StringBuilder temp = new StringBuilder(1024);
-            // A missing key or file yields the empty default. The StringBuilder above is not used.
-            string ret = ReadValueFromIniFile(sectionname, key, "", inifilepath);
-            return ret;
+            // A missing key or file yields the empty default.
+            return ReadValueFromIniFile(sectionname, key, "", inifilepath);
         }
         public static void SetValue(string key, string value)
         {
             try
             {
-                WriteValueFromIniFile(sectionname, key, value, inifilepath);
+                WriteValueToIniFile(sectionname, key, value, inifilepath);
             }
             catch (Exception err)
             {
@@ -74,7 +71,7 @@ namespace VideoPlayer
         /// <param name="Section">项目名称(如 [TypeName] )</param>
         /// <param name="Key">键</param>
         /// <param name="Value">值</param>
-        public static void WriteValueFromIniFile(string Section, string Key, string Value, string filePath)
+        public static void WriteValueToIniFile(string Section, string Key, string Value, string filePath)
         {
             // A failed write is thrown, so the catch in SetValue shows it.
             if (!WritePrivateProfileString(Section, Key, Value, filePath))
